@@ -12,8 +12,6 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml;
 
-using LumiSoft.Net.SMTP.Client;
-using LumiSoft.Net.MIME;
 
 namespace albeVel
 {

@@ -48,7 +48,7 @@ namespace albeVel
 
                 // If the clipboard holds no text form, GetData returns null and ToString throws;
                 // the catch then makes the result "".
-                wordText = data.GetData(System.Windows.Forms.DataFormats.Text).ToString();
+                wordText = data.GetData(System.Windows.Forms.DataFormats.UnicodeText).ToString();
             }
             catch
             {

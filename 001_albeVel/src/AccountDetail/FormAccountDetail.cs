@@ -1625,7 +1625,7 @@ namespace albeVel.AccountDetail
             DataColumn dc = new DataColumn();
             dc = new DataColumn("传真号码", Type.GetType("System.String"));
             dt.Columns.Add(dc);
-            dc = new DataColumn("费用(元)", Type.GetType(" System.Decimal"));
+            dc = new DataColumn("费用(元)", Type.GetType("System.Decimal"));
             dt.Columns.Add(dc);
             dc = new DataColumn("时间", Type.GetType("System.String"));
             dt.Columns.Add(dc);

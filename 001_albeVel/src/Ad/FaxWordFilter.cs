@@ -47,7 +47,7 @@ namespace albeVel.Ad
                 
                 wordDoc.ActiveWindow.Selection.Copy();
                 IDataObject iData = Clipboard.GetDataObject();
-                strWordText = iData.GetData(DataFormats.Text).ToString();
+                strWordText = iData.GetData(DataFormats.UnicodeText).ToString();
             }
             catch
             {
@@ -78,7 +78,7 @@ namespace albeVel.Ad
             StreamReader srStyle;
             try
             {
-                srStyle = File.OpenText("data\\FilterfromServer.txt");
+                srStyle = File.OpenText(galveLixSetting.strFilterPath);
                 strFilter = srStyle.ReadLine();
                 srStyle.Close();
             }
