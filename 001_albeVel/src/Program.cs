@@ -16,7 +16,9 @@ namespace albeVel
             Application.SetCompatibleTextRenderingDefault(false);
             Login login = new Login();
             login.ShowDialog();
-            if (login.LoginResult == DialogResult.OK)
+            DialogResult loginResult = login.LoginResult;
+            login.Dispose();
+            if (loginResult == DialogResult.OK)
                 Application.Run(new FaxMainForm());
         }
     }

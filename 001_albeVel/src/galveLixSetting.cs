@@ -14,7 +14,7 @@ namespace albeVel
         //上次显示的广告内容
         public static string strAdInfo = "";
 
-        public static string strDataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+        public static string strDataPath = Path.Combine(Path.GetDirectoryName(typeof(galveLixSetting).Assembly.Location), "data");
         public static string strAutoLoginPath = Path.Combine(strDataPath, "AutoLogin.xml");
         public static string strUserHistoryPath = Path.Combine(strDataPath, "UserHistory.xml");
         public static string strRegisterPath = Path.Combine(strDataPath, "Register.txt");

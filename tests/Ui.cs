@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs a test's window work on its own STA thread. Message boxes are closed as soon as they
+    /// open, with Answer as their result, and their texts are kept in Messages.
+    /// </summary>
+    static class Ui
+    {
+        public static List<string> Messages = new List<string>();
+        public static DialogResult Answer = DialogResult.OK;
+        /// <summary>Called for every other window opened while a test runs (a dialog to drive or close).</summary>
+        public static Action<Form> OnForm;
+        static readonly FieldInfo msgboxText =
+            typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        public static void Run(Action test)
+        {
+            Messages.Clear();
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+                closer.Interval = 50;
+                closer.Tick += delegate { CloseDialogs(); };
+                closer.Start();
+                try { test(); }
+                catch (Exception e) { failure = e; }
+                finally { closer.Dispose(); OnForm = null; Answer = DialogResult.OK; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+                throw new Exception("test failed on the window thread", failure);
+        }
+
+        static void CloseDialogs()
+        {
+            foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+            {
+                if (msgboxText.DeclaringType.IsInstanceOfType(form))
+                {
+                    if (form.Visible && !Messages.Contains(Key(form)))
+                    {
+                        Messages.Add(Key(form));
+                        form.DialogResult = Answer;
+                    }
+                }
+                else if (OnForm != null && form.Visible)
+                    OnForm(form);
+            }
+        }
+
+        static string Key(Form box)
+        {
+            return (string)msgboxText.GetValue(box) + "#" + box.GetHashCode();
+        }
+
+        static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms) yield return f;
+        }
+
+        /// <summary>Pumps messages until the condition holds; fails after the timeout.</summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException("condition not met; messages: " + string.Join(" | ", Messages));
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static bool Said(string text)
+        {
+            return Messages.Exists(m => m.Contains(text));
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(target, args);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+    }
+}
