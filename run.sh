@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds the program and its stand-ins and starts what they need on this machine.
 #   bash run.sh test    install what is missing, build, start the stand-ins, run the tests
+#                       (more arguments go to the xunit runner, e.g. -method Tests.LoginTests.X)
 #   bash run.sh start   the same services, then the program itself (on $DISPLAY, or Xvfb)
 set -eu
 cd "$(dirname "$0")"
@@ -42,7 +43,8 @@ export FAX_MAILDIR="$work/maildir"
 pids+=($!)
 # A display
 if [ "$mode" = test ] || [ -z "${DISPLAY:-}" ]; then
-  export DISPLAY=:$((90 + RANDOM % 9))
+  n=90; while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+  export DISPLAY=:$n
   Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
   pids+=($!)
 fi
@@ -53,7 +55,7 @@ export LANG=C.UTF-8
 if [ "$mode" = test ]; then
   runner=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
   set +e
-  (cd tests/bin/Debug/net48 && mono "$runner" Tests.dll -noappdomain) | tee "$work/out.txt"
+  (cd tests/bin/Debug/net48 && mono "$runner" Tests.dll -noappdomain "${@:2}") | tee "$work/out.txt"
   rc=${PIPESTATUS[0]}
   set -e
   grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' "$work/out.txt" |

@@ -2,6 +2,7 @@ using System.IO;
 using System.Windows.Forms;
 using albeVel;
 using albeVel.User;
+using albeVel.UserManage;
 using Xunit;
 
 namespace Tests
@@ -110,6 +111,73 @@ namespace Tests
             Assert.True(Ui.Said("网络连接失败"));
             Assert.True(galveLixSetting.isOffline);
             galveLixSetting.isOffline = false;
+        }
+
+        static void Fill(Form form, params string[] fieldsAndValues)
+        {
+            for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                Ui.Get<TextBox>(form, fieldsAndValues[i]).Text = fieldsAndValues[i + 1];
+        }
+
+        [Fact]
+        public void ApplyingForANumberLogsInWithItAndTurnsTheButtonIntoClearHistory()
+        {
+            File.Delete(galveLixSetting.strRegisterPath);
+            Ui.Run(() =>
+            {
+                Login login = Open("", "", false);
+                Assert.Equal("申请号码", Ui.Get<Control>(login, "skinBtnRegister").Text);
+                bool filled = false;
+                Ui.OnForm = form =>
+                {
+                    FormUserRegister register = form as FormUserRegister;
+                    if (register == null || filled) return;
+                    filled = true;
+                    Fill(register, "txtBoxPwd", "888888", "txtBoxPwdAgain", "888888", "txtBoxName", "赵六", "txtBoxContact", "");
+                    Ui.Call(register, "skinBtnRegister_Click", null, null);
+                    Fill(register, "txtBoxPwdAgain", "888889", "txtBoxContact", "13900000009");
+                    Ui.Call(register, "skinBtnRegister_Click", null, null);
+                    Fill(register, "txtBoxPwdAgain", "888888");
+                    Ui.Call(register, "skinBtnRegister_Click", null, null);
+                };
+                Ui.Call(login, "skinBtnRegister_Click", null, null);
+                Ui.WaitFor(() => login.IsDisposed || !login.Visible);
+                Assert.Equal(DialogResult.OK, login.LoginResult);
+            });
+            Assert.True(Ui.Said("请填写所有项目"));
+            Assert.True(Ui.Said("两次输入的密码不一致"));
+            Assert.True(Ui.Said("申请成功"));
+            Assert.True(RigisterOnce.CheckRegister());
+            Assert.StartsWith("020", WSSetting.strUser);
+            Assert.NotEqual("02088880001", WSSetting.strUser);
+            Assert.Equal("888888", WSSetting.strPassword);
+            Ui.Run(() =>
+            {
+                Login next = Open("", "", false);
+                Assert.Equal("清除记录", Ui.Get<Control>(next, "skinBtnRegister").Text);
+                next.Close();
+            });
+        }
+
+        [Fact]
+        public void FindingThePasswordNeedsTheContactGivenAtApplication()
+        {
+            Ui.Run(() =>
+            {
+                FormFindPass find = new FormFindPass();
+                find.Show();
+                Ui.Call(find, "skinBtnFind_Click", null, null);
+                Fill(find, "txtBoxUser", "02088880001", "txtBoxContact", "13800000009");
+                Ui.Call(find, "skinBtnFind_Click", null, null);
+                Assert.Equal(DialogResult.None, find.DialogResult);
+                Fill(find, "txtBoxContact", "13800000001");
+                Ui.Call(find, "skinBtnFind_Click", null, null);
+                Assert.Equal(DialogResult.OK, find.DialogResult);
+                find.Close();
+            });
+            Assert.True(Ui.Said("不能为空"));
+            Assert.True(Ui.Said("找回密码失败"));
+            Assert.True(Ui.Said("密码已发送至 13800000001"));
         }
     }
 }

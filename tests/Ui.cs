@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
@@ -19,26 +20,46 @@ namespace Tests
         public static DialogResult Answer = DialogResult.OK;
         /// <summary>Called for every other window opened while a test runs (a dialog to drive or close).</summary>
         public static Action<Form> OnForm;
+        static readonly HashSet<Form> pending = new HashSet<Form>();
         static readonly FieldInfo msgboxText =
             typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 
-        public static void Run(Action test)
+        // Mono's WinForms posts asynchronous completions to the first thread that used it, so all
+        // window work runs on this one thread, one test at a time.
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        static readonly Thread uiThread = StartThread();
+
+        static Thread StartThread()
         {
-            Messages.Clear();
-            Exception failure = null;
             Thread thread = new Thread(() =>
             {
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
                 closer.Interval = 50;
                 closer.Tick += delegate { CloseDialogs(); };
                 closer.Start();
-                try { test(); }
-                catch (Exception e) { failure = e; }
-                finally { closer.Dispose(); OnForm = null; Answer = DialogResult.OK; }
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
             });
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+            return thread;
+        }
+
+        public static void Run(Action test)
+        {
+            Messages.Clear();
+            Exception failure = null;
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                work.Add(() =>
+                {
+                    try { test(); }
+                    catch (Exception e) { failure = e; }
+                    finally { OnForm = null; Answer = DialogResult.OK; done.Set(); }
+                });
+                done.WaitOne();
+            }
             if (failure != null)
                 throw new Exception("test failed on the window thread", failure);
         }
@@ -55,8 +76,16 @@ namespace Tests
                         form.DialogResult = Answer;
                     }
                 }
-                else if (OnForm != null && form.Visible)
-                    OnForm(form);
+                else if (OnForm != null && form.Visible && pending.Add(form))
+                {
+                    // Run outside the tick: a timer does not tick again while its handler runs.
+                    Action<Form> onForm = OnForm;
+                    form.BeginInvoke((MethodInvoker)delegate
+                    {
+                        try { onForm(form); }
+                        finally { pending.Remove(form); }
+                    });
+                }
             }
         }
 
@@ -94,9 +123,28 @@ namespace Tests
                 .Invoke(target, args);
         }
 
+        static readonly FieldInfo dialogOwner =
+            typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>Answers an open or save file dialog with the file and filter; false for other windows.</summary>
+        public static bool ChooseFile(Form form, string path, int filterIndex = 1)
+        {
+            if (!dialogOwner.DeclaringType.IsInstanceOfType(form)) return false;
+            FileDialog dialog = (FileDialog)dialogOwner.GetValue(form);
+            Get<ComboBox>(dialog, "fileTypeComboBox").SelectedIndex = filterIndex - 1;
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        }
+
         public static T Get<T>(object target, string field)
         {
-            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            Type type = target.GetType();
+            FieldInfo info = null;
+            for (; info == null && type != null; type = type.BaseType)
+                info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)info.GetValue(target);
         }
+
     }
 }

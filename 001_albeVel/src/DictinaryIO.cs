@@ -251,6 +251,9 @@ namespace albeVel
 				return false;
 			foreach (System.Collections.DictionaryEntry de in hsTrans)
 			{
+				// A mapped column beyond the end of a short row counts as empty.
+				if ((int)de.Key >= strSrc.Length)
+					continue;
 				// Value 0, 4 and 6 are the target field indexes that must be non-empty; all three
 				// are required for the row to pass.
 				if((int)de.Value == 0 && strSrc[(int)de.Key] != "")

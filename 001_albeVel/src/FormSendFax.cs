@@ -938,7 +938,7 @@ namespace albeVel
                 {
                     for(int j=i+1;j<strArray.Length;j++)
                     {
-                        if (strArray[i].Equals(strArray[j]))
+                        if (strArray[i].Trim().Equals(strArray[j].Trim()))
                         {
                             return false;
                         }

@@ -355,9 +355,10 @@ namespace ReportLibrary
 
 				if (PageCount == 0)
 				{
-					// TotCol is resized only on the first page, so column totals keep accumulating
-					// across every page of one print run; ReDim keeps the values already there.
+					// TotCol is sized and cleared on the first page, so column totals accumulate
+					// across every page of one print run and start again with the next run.
 					ReDim(ref TotCol, columnCount);
+					Array.Clear(TotCol, 0, TotCol.Length);
 				}
 
 				// A width of 0 means use the full margin width. Larger values are clamped to the
@@ -522,7 +523,8 @@ namespace ReportLibrary
 						{
 							cellFormat.LineAlignment = StringAlignment.Near;
 							cellFormat.Alignment = saReportNumericAlignment;
-							TotCol[iCell] += Convert.ToDecimal(row.ItemArray[iCell]);
+							if(TotCol[iCell] != -1)
+								TotCol[iCell] += Convert.ToDecimal(row.ItemArray[iCell]);
 						}
 						else
 						{	
