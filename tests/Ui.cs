@@ -56,7 +56,18 @@ namespace Tests
                 {
                     try { test(); }
                     catch (Exception e) { failure = e; }
-                    finally { OnForm = null; Answer = DialogResult.OK; done.Set(); }
+                    finally
+                    {
+                        OnForm = null;
+                        Answer = DialogResult.OK;
+                        // Windows left open are disposed and the rest finalized while the display is
+                        // still there: Mono's finalizers fail once its X connection has gone.
+                        foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                            form.Dispose();
+                        GC.Collect();
+                        GC.WaitForPendingFinalizers();
+                        done.Set();
+                    }
                 });
                 done.WaitOne();
             }
