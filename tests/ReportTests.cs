@@ -65,13 +65,18 @@ namespace Tests
         }
 
         [Fact]
-        public void ShortTableFitsOnePageAndAMissingLogoStopsPrinting()
+        public void ShortTableFitsOnePageWithTheTotalsOfEachRunAndAMissingLogoStopsPrinting()
         {
             List<int> rows = new List<int>();
-            Assert.Single(Print(Report(5, false), rows));
-            Assert.Equal(new[] { 0 }, rows);
-
             ReportClass report = Report(5, false);
+            // A number after text in a column leaves that column without a total.
+            report.ReportSource.Rows[4][0] = "12345";
+            Assert.Single(Print(report, rows));
+            Assert.Equal(new[] { 0 }, rows);
+            Print(report, rows);
+            Assert.Equal(new[] { -1m, 7.5m }, Ui.Get<decimal[]>(report, "TotCol"));
+
+            report = Report(5, false);
             report.ReportLogo = null;
             Exception e = Record.Exception(() => Print(report, rows));
             Assert.Contains("Report logo image not found.", e.ToString());

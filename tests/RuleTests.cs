@@ -50,6 +50,7 @@ namespace Tests
                 }
 
                 Assert.False((bool)Ui.Call(form, "NumsSameCheck", "02088880001,02088880002，02088880001"));
+                Assert.False((bool)Ui.Call(form, "NumsSameCheck", "02088880001, 02088880001"));
                 Assert.True((bool)Ui.Call(form, "NumsSameCheck", "02088880001,02088880002"));
 
                 Assert.Equal(new[] { 3, 2 }, (int[])Ui.Call(form, "NumbersCount", " 0044123,，0105551234,0033123 "));
@@ -93,6 +94,8 @@ namespace Tests
             Assert.False(DictinaryIO.DictionaryInputCheck(new[] { "", "x", "0208888", "e@faxgate.example", "", "", "" }, map));
             Assert.False(DictinaryIO.DictionaryInputCheck(new[] { "张三", "x", "", "e@faxgate.example", "", "", "" }, map));
             Assert.False(DictinaryIO.DictionaryInputCheck(new[] { "张三", "x", "0208888", "", "", "", "" }, map));
+            // A mapped column past the end of a short row is empty, not an error.
+            Assert.False(DictinaryIO.DictionaryInputCheck(new[] { "张三", "x", "0208888", "", "", "", "" }, new Hashtable { { 0, 0 }, { 2, 4 }, { 8, 6 } }));
         }
 
         [Fact]
