@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -104,6 +105,42 @@ namespace Tests
             }
             Assert.True(galveLixSetting.isReLogined);
             galveLixSetting.isReLogined = false;
+        }
+
+        [Fact]
+        public void EveryMenuEntryOpensItsScreenOwnedByTheMainWindow()
+        {
+            galveLixSetting.isOffline = true;
+            WSSetting.strUser = "02088880001";
+            List<string> opened = new List<string>();
+            try
+            {
+                Ui.Run(() =>
+                {
+                    FaxMainForm main = new FaxMainForm();
+                    main.Show();
+                    Ui.OnForm = form =>
+                    {
+                        if (form == main) return;
+                        opened.Add(form.GetType().Name + " " + form.Text + (form.Owner == main ? " owned" : ""));
+                        form.Close();
+                    };
+                    Ui.Call(main, "menuSendFax_Click", null, null);
+                    Ui.Call(main, "menuSendMessage_Click", null, null);
+                    Ui.Call(main, "menuFaxModel_Click", null, null);
+                    foreach (ToolStripItem item in Ui.Get<ToolStripMenuItem>(main, "menuAccount").DropDownItems)
+                        Ui.Call(main, "menuAccountDetail_Click", item, null);
+                    main.Close();
+                });
+            }
+            finally
+            {
+                galveLixSetting.isOffline = false;
+            }
+            Assert.Equal(new[] {
+                "FormSendFax 新建传真 owned", "FormSendMessage 发送短信 owned", "FormFaxModel 传真模版 owned",
+                "FormAccountDetail 传真清单 owned", "FormAccountDetail 短信清单 owned", "FormAccountDetail 充值记录清单 owned",
+                "FormAccountDetail 月租扣费清单 owned", "FormAccountDetail 账户余额清单 owned", "FormAccountDetail 消费合计清单 owned" }, opened);
         }
     }
 }
