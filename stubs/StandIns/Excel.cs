@@ -11,7 +11,6 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlFileFormat
     {
-        xlWorkbookNormal = -4143,
         xlTemplate = 17
     }
 
@@ -122,8 +121,6 @@ namespace Microsoft.Office.Interop.Excel
         {
             list.Add(first);
         }
-
-        public int Count { get { return list.Count; } }
 
         /// <summary>1-based; returns a Worksheet.</summary>
         public object this[object Index] { get { return list[Convert.ToInt32(Index) - 1]; } }

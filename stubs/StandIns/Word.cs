@@ -13,8 +13,7 @@ namespace Microsoft.Office.Core
     /// <summary>Text encodings; the values are Windows code pages.</summary>
     public enum MsoEncoding
     {
-        msoEncodingSimplifiedChineseGBK = 936,
-        msoEncodingUTF8 = 65001
+        msoEncodingSimplifiedChineseGBK = 936
     }
 }
 
