@@ -18,7 +18,7 @@ namespace Tests
             File.WriteAllLines(csv, new[] {
                 "姓名,公司名称,地址,职务,传真号码,联系电话,电子邮件,关系,备注",
                 "张三,甲公司,北京,经理,01065551234,13800000001,zs@a.example,客户,老客户",
-                "李四,乙公司,上海,主管,02166667777,13800000002,ls@b.example,客户,",
+                "李四,乙公司,上海,主管,02166667777,13800000002,ls@b.example",
                 "王五,丙公司,广州,职员,01065551234,13800000003,ww@c.example,朋友,",
                 "赵六,丁公司,深圳,职员,,13800000004,zl@d.example,朋友," }, Encoding.GetEncoding("gb2312"));
             File.Delete(galveLixSetting.strDictionaryPath);
@@ -60,6 +60,8 @@ namespace Tests
             string[] lines = File.ReadAllLines(exported, Encoding.GetEncoding("gb2312"));
             Assert.Equal(4, lines.Length);
             Assert.Equal("张三,甲公司,北京,经理,01065551234,13800000001,zs@a.example,客户,老客户", lines[1]);
+            // 李四's row is shorter than the header: its 关系 and 备注 stay empty, not 张三's.
+            Assert.Equal("李四,乙公司,上海,主管,02166667777,13800000002,ls@b.example,,", lines[2]);
         }
 
         [Fact]

@@ -169,9 +169,7 @@ namespace albeVel
 
 			string[] strLine;
 			string strline = "";
-			// strInfo is reused for every row and never cleared, so an unmapped field keeps the
-			// previous row's value and field 8 keeps growing across rows.
-			string[] strInfo = new string[DictionaryXml.nNodes];
+			string[] strInfo;
 			Queue qError = new Queue();
 			int nSucess = 0;
 			StreamReader sr = null;
@@ -195,6 +193,7 @@ namespace albeVel
 						continue;
 					}
 					
+					strInfo = new string[DictionaryXml.nNodes];
 					for(int i = 0; i < strLine.Length;i++)
 					{
 						if (hsTrans.Contains(i))
