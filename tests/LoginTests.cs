@@ -63,6 +63,8 @@ namespace Tests
                 Login login = Open("02088880001", "999999", true);
                 LogIn(login);
                 Assert.NotEqual(DialogResult.OK, login.LoginResult);
+                // The refusal stops the login timeout; left running, its tick would turn the next answer into a timeout.
+                Assert.False(Ui.Get<Timer>(login, "timerTimeOut").Enabled);
                 login.Close();
             });
             Assert.True(Ui.Said("账户或密码未通过验证"));

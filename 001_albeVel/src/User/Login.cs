@@ -102,6 +102,7 @@ namespace albeVel.User
 						else
 						{
 							LoginStatus = 3;
+							timerTimeOut.Enabled=false;
 							MessageBox.Show(this,"账户或密码未通过验证！","未通过验证",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							this.SetAutoLogin(false);//保存登陆信息
 							this.skinBtnLogin.Text ="登录";
