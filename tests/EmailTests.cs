@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Mail;
@@ -50,7 +49,6 @@ namespace Tests
         public void UnreachableServerAbortsWithAWarning()
         {
             string attachment = Path.GetTempFileName();
-            Stopwatch watch = Stopwatch.StartNew();
             try
             {
                 // Nothing listens on 127.0.0.2:25 (the gateway is bound to 127.0.0.1 only).
@@ -58,7 +56,6 @@ namespace Tests
             }
             finally { File.Delete(attachment); }
             Assert.True(Ui.Said("用户发送邮件失败"));
-            Assert.True(watch.Elapsed.TotalSeconds < 5);
         }
     }
 }

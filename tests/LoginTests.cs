@@ -41,7 +41,7 @@ namespace Tests
             Assert.Equal("02088880001", WSSetting.strUser);
             Assert.Equal("123456", WSSetting.strPassword);
             Assert.False(galveLixSetting.isOffline);
-            Assert.Equal("2027-12-31", WSSetting.strDueDate);
+            Assert.Equal("2099-12-31", WSSetting.strDueDate);
             Assert.Equal(new[] { "02088880001" }, UserHistory.ParseUserHistory(galveLixSetting.strUserHistoryPath));
 
             WSSetting.strUser = "";
