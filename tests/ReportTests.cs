@@ -81,5 +81,27 @@ namespace Tests
             Exception e = Record.Exception(() => Print(report, rows));
             Assert.Contains("Report logo image not found.", e.ToString());
         }
+
+        [Fact]
+        public void EveryRunLaysOutAlikeWhenTheLastRowEndsBelowTheMarginOrTheTitleIsTall()
+        {
+            // A single row taller than the page leaves the totals for a page of their own.
+            ReportClass report = Report(0, false);
+            report.ReportSource.Rows.Add(string.Join("\n", Enumerable.Repeat("传真", 80)), 2m);
+            for (int run = 0; run < 2; run++)
+            {
+                List<int> rows = new List<int>();
+                Assert.Equal(2, Print(report, rows).Length);
+                Assert.Equal(new[] { 1, 0 }, rows);
+            }
+
+            report = Report(150, false);
+            report.TitleHeight = 200;
+            List<int> first = new List<int>(), second = new List<int>();
+            Print(report, first);
+            int[] firstRun = first.ToArray();
+            Print(report, second);
+            Assert.Equal(firstRun, second);
+        }
     }
 }

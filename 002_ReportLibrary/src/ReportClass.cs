@@ -413,7 +413,7 @@ namespace ReportLibrary
 				{
 					cellFormat.LineAlignment = saReportTitleAlignment;
 					cellFormat.Alignment = saReportTitleAlignment;
-					rectTitle = new RectangleF(leftPos + iReportLogoWidth,topPos, e.MarginBounds.Width - LogoWidth, TitleHeight);
+					rectTitle = new RectangleF(leftPos + iReportLogoWidth,topPos, e.MarginBounds.Width - iReportLogoWidth, TitleHeight);
 					e.Graphics.DrawString(sReportTitle,fntReportTitleFont,brReportTitleFontColor,rectTitle,cellFormat);
 				}
 				else
@@ -546,13 +546,12 @@ namespace ReportLibrary
 					rowsDisplayed++;
 					ReportRowCount++;
 					// HasMorePages stays true when the loop stops because the page is full and
-					// rows remain. That makes PrintDocument raise PrintPage again for the next
-					// page.
-					if(ReportRowCount < dt.Rows.Count)
-					{
-						e.HasMorePages = true;
-					}
+					// rows or the footer remain. That makes PrintDocument raise PrintPage again for
+					// the next page; the footer branch sets it back to false.
+					e.HasMorePages = true;
 				}
+				myPen.Dispose();
+				cellFormat.Dispose();
 
 				PageCount++;
 				ReportPrintDocument.DefaultPageSettings.Landscape = IsLandscape;
@@ -560,12 +559,13 @@ namespace ReportLibrary
 				// bottom margin.
 				e.Graphics.DrawString(PageCount.ToString(), fntReportHeaderFont, brReportHeaderFontColor, Convert.ToInt32(Math.Round(Convert.ToDouble(e.PageBounds.Width/2))), e.MarginBounds.Bottom + 30);
 				
-				// Page numbering restarts at 1 for the next print run.
+				// Page numbering restarts at 1 for the next print run, and the title height that
+				// later pages set to 0 is restored.
 				if(e.HasMorePages == false)
 				{
 					PageCount = 0;
 					
-					TitleHeight = 40;
+					iReportTitleHeight = TitleHeight;
 				}
 			}
 			catch
