@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Mime;
@@ -47,6 +48,7 @@ namespace Tests
             File.Delete(log);
             string[] before = Mails();
             FormSendFax form = null;
+            Process word = Ui.StartUserProcess("WINWORD");
             Ui.Run(() =>
             {
                 form = Open("02088880001", "01065551234,02166667777");
@@ -55,6 +57,9 @@ namespace Tests
             });
             Assert.True(Ui.Said("您的传真已经成功提交给服务器"));
             Assert.True(form.IsDisposed);
+            // A Word the user has open is left running.
+            Assert.False(word.HasExited);
+            word.Kill();
             string mail = Decoded(Mails().Except(before).Single());
             Assert.Contains("To: fax@faxgate.example", mail);
             Assert.Contains("From: 02088880001@faxgate.example", mail);
@@ -93,14 +98,21 @@ namespace Tests
         }
 
         [Fact]
-        public void DuplicateShortNumberOrLowBalanceIsRefusedAndNothingSent()
+        public void DuplicateShortNumberOrLowBalanceOrARejectedFileIsRefusedAndNothingSent()
         {
             string[] before = Mails();
+            string program = Path.Combine(Path.GetTempPath(), "offer.exe");
+            File.WriteAllText(program, "MZ");
             Ui.Run(() =>
             {
                 FormSendFax form = Open("02088880001", "01065551234,01065551234");
                 Ui.Call(form, "buttSendNow_Click", null, null);
                 Ui.Get<TextBox>(form, "textBoxNum").Text = "010655";
+                Ui.Call(form, "buttSendNow_Click", null, null);
+                Ui.Get<TextBox>(form, "textBoxNum").Text = "01065551234";
+                Ui.OnForm = dialog => Ui.ChooseFile(dialog, program);
+                Ui.Get<RadioButton>(form, "radioButtUpLoadFax").Checked = true;
+                Ui.Call(form, "radioButtUpLoadFax_Click", null, null);
                 Ui.Call(form, "buttSendNow_Click", null, null);
                 form.Close();
                 form = Open("075566660002", "01065551234");
@@ -110,6 +122,8 @@ namespace Tests
             Assert.True(Ui.Said("传真号码有重复"));
             Assert.True(Ui.Said("号码位数不对"));
             Assert.True(Ui.Said("账户余额不足，不能发送"));
+            Assert.True(Ui.Said("文件类型不符合要求"));
+            Assert.True(Ui.Said("上传文件不正确，请您重新上传"));
             Assert.Empty(Mails().Except(before));
         }
 

@@ -100,7 +100,7 @@ namespace Tests
         {
             string csv = Path.Combine(Path.GetTempPath(), "mobiles.csv");
             string txt = Path.Combine(Path.GetTempPath(), "mobiles.txt");
-            File.WriteAllText(csv, "13900000001,13900000002,1390000");
+            File.WriteAllText(csv, "13900000001,\r\n13900000002,1390000\r\n");
             File.WriteAllText(txt, "13900000003\t13900000004\r\nabc\r\n13900000005\r\n");
             string fromCsv = null, fromTxt = null;
             Ui.Run(() =>
@@ -112,12 +112,16 @@ namespace Tests
                 Ui.OnForm = dialog => Ui.ChooseFile(dialog, txt, 1);
                 Ui.Call(form, "buttInNum_Click", null, null);
                 fromTxt = Ui.Get<TextBox>(form, "textBoxNumber").Text;
+                // A file another program holds locked is reported, not a crash.
+                using (new FileStream(txt, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    Ui.Call(form, "buttInNum_Click", null, null);
                 form.Close();
             });
             Assert.Equal("13900000001,13900000002", fromCsv);
             Assert.True(Ui.Said("成功导入2个号码.\n以下手机格式不正确，第3,个号码未能导入"));
-            Assert.Equal("13900000003\t13900000004,13900000005", fromTxt);
-            Assert.True(Ui.Said("第2,个号码未能导入"));
+            Assert.Equal("13900000003,13900000004,13900000005", fromTxt);
+            Assert.True(Ui.Said("成功导入3个号码.\n以下手机格式不正确，第2,个号码未能导入"));
+            Assert.True(Ui.Said("无法打开请核实"));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Text;
@@ -112,6 +113,7 @@ namespace Tests
             string txt = Path.Combine(Path.GetTempPath(), "statement.txt");
             File.Delete(xls);
             File.Delete(txt);
+            Process excel = Ui.StartUserProcess("Excel");
             Ui.Run(() =>
             {
                 FormAccountDetail form = Open("传真发送清单");
@@ -123,6 +125,9 @@ namespace Tests
                 Ui.Call(form, "btnSaveas_Click", null, null);
                 form.Close();
             });
+            // An Excel the user has open is left running.
+            Assert.False(excel.HasExited);
+            excel.Kill();
             string[] sheet = File.ReadAllLines(xls);
             Assert.Equal(8, sheet.Length);
             Assert.Contains("发送传真清单", sheet[0]);
@@ -134,6 +139,56 @@ namespace Tests
             Assert.Contains("13912340001\t0.10\t2026-12-02 14:20:00\t报价单已传真，请查收", text);
             Assert.Contains("13600001111", text);
             Assert.False(Ui.Said("失败"));
+        }
+
+        [Fact]
+        public void ExportWithTheServiceDownWritesNothing()
+        {
+            string txt = Path.Combine(Path.GetTempPath(), "down.txt");
+            File.Delete(txt);
+            var settings = albeVel.Properties.Settings.Default;
+            string url = settings.albeVel_FaxService_FaxService;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    FormAccountDetail form = Open("充值记录清单");
+                    settings["albeVel_FaxService_FaxService"] = "http://127.0.0.1:9/FaxService";
+                    Ui.OnForm = dialog => Ui.ChooseFile(dialog, txt, 2);
+                    Ui.Call(form, "btnSaveas_Click", null, null);
+                    form.Close();
+                });
+            }
+            finally { settings["albeVel_FaxService_FaxService"] = url; }
+            Assert.True(Ui.Said("请您稍后再点击查询"));
+            Assert.False(Ui.Said("导出成功"));
+            Assert.False(File.Exists(txt));
+        }
+
+        [Fact]
+        public void WrongNumberAndEmptyPeriodShowNoDataAsCurrent()
+        {
+            DataTable month = null, summary = null;
+            Ui.Run(() =>
+            {
+                FormAccountDetail form = Open("月租扣费清单");
+                Ui.Get<TextBox>(form, "txtbFaxNumber").Text = "02000000000";
+                Ui.Call(form, "btnIquery_Click", null, null);
+                month = Grid(form);
+                form.Close();
+
+                form = Open("消费合计清单");
+                Ui.Call(form, "btnIquery_Click", null, null);
+                Ui.Get<DateTimePicker>(form, "dtpStartTime").Value = new DateTime(2025, 1, 1);
+                Ui.Get<DateTimePicker>(form, "dtpEndTime").Value = new DateTime(2025, 1, 2);
+                Ui.Call(form, "btnIquery_Click", null, null);
+                summary = Grid(form);
+                form.Close();
+            });
+            Assert.True(Ui.Said("错误传真号码"));
+            Assert.Empty(month.Rows);
+            // No fax or message in the period: the consumption is 0, not the previous query's.
+            Assert.Equal(0m, summary.Rows[0]["消费金额"]);
         }
     }
 

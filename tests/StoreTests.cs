@@ -48,6 +48,9 @@ namespace Tests
             Assert.True(UserSetting.ModifyWithRelativIndex(path, Account("false", "A", "a2x"), 1));
             Assert.Equal("a1,b1,a2x", Column(path, UserSetting.indexPOP3));
             Assert.Equal(new[] { "a1", "a2x" }, UserSetting.ParseUserInfo(path, "A").Select(r => r[2]));
+            // The mail password is kept protected on disk and read back as it was given.
+            Assert.DoesNotContain("<UserPassword>pw</UserPassword>", File.ReadAllText(path));
+            Assert.Equal("pw,pw,pw", Column(path, UserSetting.indexcUserPwd));
 
             Assert.False(UserSetting.myAppendXml(path, Account("false", "C", "c").Take(6).ToArray()));
             Assert.False(UserSetting.ModifyWithRelativIndex(path, Account("false", "A", "z").Take(6).ToArray(), 0));
@@ -63,18 +66,18 @@ namespace Tests
         {
             string path = Accounts();
             Assert.Equal(-1, UserSetting.LocationRelativIndexDefault(path, "A"));
-            // With no default yet, the user's first account becomes the default.
-            Assert.True(UserSetting.mySetDefautXml(path, "A", 1));
-            Assert.Equal("true,false,false", Column(path, 0));
-            Assert.Equal(0, UserSetting.LocationRelativIndexDefault(path, "A"));
-
+            // With no default yet, the requested account becomes the default.
             Assert.True(UserSetting.mySetDefautXml(path, "A", 1));
             Assert.Equal("false,false,true", Column(path, 0));
             Assert.Equal(1, UserSetting.LocationRelativIndexDefault(path, "A"));
-            Assert.Equal(2, UserSetting.LocationRealIndexByAllInfo(UserSetting.ParseAllInfo(path), "A"));
+
+            Assert.True(UserSetting.mySetDefautXml(path, "A", 0));
+            Assert.Equal("true,false,false", Column(path, 0));
+            Assert.Equal(0, UserSetting.LocationRelativIndexDefault(path, "A"));
+            Assert.Equal(0, UserSetting.LocationRealIndexByAllInfo(UserSetting.ParseAllInfo(path), "A"));
 
             Assert.True(UserSetting.mySetDefautXml(path, "B", 0));
-            Assert.Equal("false,true,true", Column(path, 0));
+            Assert.Equal("true,true,false", Column(path, 0));
             Assert.False(UserSetting.mySetDefautXml(path, "B", 1));
         }
 

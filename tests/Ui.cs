@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -146,6 +148,14 @@ namespace Tests
             Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
             Get<Button>(dialog, "openSaveButton").PerformClick();
             return true;
+        }
+
+        /// <summary>Starts a process of that name (a copy of sleep), as a program the user has open.</summary>
+        public static Process StartUserProcess(string name)
+        {
+            string exe = Path.Combine(Path.GetTempPath(), name);
+            File.Copy("/bin/sleep", exe, true);
+            return Process.Start(exe, "300");
         }
 
         public static T Get<T>(object target, string field)

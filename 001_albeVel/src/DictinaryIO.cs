@@ -231,7 +231,8 @@ namespace albeVel
 				// "5,3,行未能成功导入。".
 				strRet = (int)qError.Dequeue() + "," + strRet;
 			}
-			strRet = "第" + strRet;
+			if (strRet != "")
+				strRet = "第" + strRet;
 
 			if (nSucess != 0)
 				strRet = "成功写入" + nSucess +"条联系人信息。\n" + strRet;

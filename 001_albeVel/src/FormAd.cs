@@ -156,7 +156,10 @@ namespace albeVel
             // The integer radius is w/25, so a width of 254 gives 10. The region clips everything
             // outside the rounded rectangle inset from the form edges.
             System.Drawing.Drawing2D.GraphicsPath path = GetRoundedRectPath(rect, w/25);
+            Region oldRegion = this.Region;
             this.Region = new Region(path);
+            path.Dispose();
+            if (oldRegion != null) oldRegion.Dispose();
         }
 
         //拖动无窗体边框的FORM

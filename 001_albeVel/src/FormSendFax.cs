@@ -194,7 +194,7 @@ namespace albeVel
                         //判断账户余额是否充足
                         //<=0.3*(总个数-10个tel以0开头的号码)+4.5*10个tel以0开头的号码个数(按最大类型提交)
 
-                        if (FaxNumbers*0.3+numsc[1]*4.5 <= doubleTotal)
+                        if ((FaxNumbers-numsc[1])*0.3+numsc[1]*4.5 <= doubleTotal)
                         {
                             //如果没有批量,单条发送
                             if (listBoxINputInfo.Items.Count == 0)
@@ -421,7 +421,7 @@ namespace albeVel
         /// <summary>
         /// Picks a file to upload. The extension is checked against the allowed list, .txt files
         /// are scanned with the filter pattern, and the size must be at most 1,500,000 bytes.
-        /// Rejected files clear the shown name, but pafileup is cleared only by the filter check.
+        /// Rejected files clear the shown name and pafileup.
         /// </summary>
         private void radioButtUpLoadFax_Click(object sender, EventArgs e)
         {
@@ -474,6 +474,7 @@ namespace albeVel
                         {
                             System.Windows.Forms.MessageBox.Show("对不起，传真文件不能超过1.5 MB,请重传!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             textBoxUpload.Text = "";
+                            pafileup = "";
                         }
 
                         if (null == textBoxUpload.Text)
@@ -485,6 +486,7 @@ namespace albeVel
                     {
                         System.Windows.Forms.MessageBox.Show("对不起，您上传的文件类型不符合要求！请重传！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         textBoxUpload.Text = "";
+                        pafileup = "";
                     }
                 }
                 catch
@@ -961,6 +963,8 @@ namespace albeVel
         {
             Dictionary.DictionaryItemSelect DIS = new Dictionary.DictionaryItemSelect();
             DIS.ShowDialog();
+            // strItemInfo is a plain field and stays readable after the dialog is disposed.
+            DIS.Dispose();
             if (DIS.strItemInfo == null) return;
             if (DIS.strItemInfo.GetLength(0) != 0)
             {
@@ -1080,8 +1084,9 @@ namespace albeVel
                             strInfoAll[ik] = strInfoAll[ik].Trim();
                             strInfoCheck = strInfoAll[ik].Split(new char[] { ',','，' }, StringSplitOptions.RemoveEmptyEntries);
                             // A line is dropped when it has more than 3 fields or its first field
-                            // fails NumsCheck. A line that becomes empty after Trim leaves
-                            // strInfoCheck empty, and the index below then throws into the catch.
+                            // fails NumsCheck. A line that becomes empty after Trim is skipped; the
+                            // join below drops it.
+                            if (strInfoCheck.Length == 0) continue;
                             if (strInfoCheck.Length > 3) strInfoAll[ik] = "";
                             if (!NumsCheck(strInfoCheck[0])) strInfoAll[ik] = "";
 

@@ -23,10 +23,6 @@ namespace albeVel
                 return "";
             }
 
-            // Any running Word process is closed first, so Word windows the user already has open
-            // are shut as well.
-            KillProcess("WINWORD");
-
             Microsoft.Office.Interop.Word.ApplicationClass word = new Microsoft.Office.Interop.Word.ApplicationClass();
             object file = strPath;
 
@@ -82,7 +78,9 @@ namespace albeVel
             if (strSrcPath == "" || strDestPath == "")
                 return;
 
-            KillProcess("WINWORD");
+            // Word processes already running belong to the user; only one started here is ever
+            // closed or killed.
+            Process[] procsUser = Process.GetProcessesByName("WINWORD");
 
             ApplicationClass appWord = new Microsoft.Office.Interop.Word.ApplicationClass();
             Type objType = appWord.GetType();
@@ -92,13 +90,13 @@ namespace albeVel
             // The source file is decoded as simplified Chinese GBK text.
             object objOpt = Microsoft.Office.Core.MsoEncoding.msoEncodingSimplifiedChineseGBK;
             object objNull = System.Reflection.Missing.Value;
-            Microsoft.Office.Interop.Word.Document htmlDoc = appWord.Documents.Open(ref srcPath, ref objNull, ref objNull, ref objNull,
-                                   ref objNull, ref objNull, ref objNull, ref objNull, ref objNull, ref objNull,
-                                   ref objOpt, ref objNull, ref objNull, ref objNull, ref objNull, ref objNull);
-            Type objDocType = htmlDoc.GetType();
 
             try
             {
+                Microsoft.Office.Interop.Word.Document htmlDoc = appWord.Documents.Open(ref srcPath, ref objNull, ref objNull, ref objNull,
+                                       ref objNull, ref objNull, ref objNull, ref objNull, ref objNull, ref objNull,
+                                       ref objOpt, ref objNull, ref objNull, ref objNull, ref objNull, ref objNull);
+                Type objDocType = htmlDoc.GetType();
                 // Any existing destination file is deleted before SaveAs writes it.
                 if (File.Exists(strDestPath))
                     File.Delete(strDestPath);
@@ -106,29 +104,31 @@ namespace albeVel
             }
             catch
             {
-                // A failed save is retried once. isRecursive marks the retry, so a second failure
-                // resets the flag and stops instead of recursing again.
+                // A failed open or save is retried once. isRecursive marks the retry, so a second
+                // failure resets the flag and is passed to the caller instead of recursing again.
                 if (isRecursive)
                 {
                     isRecursive = false;
+                    throw;
                 }
                 else
                 {
                     isRecursive = true;
                     HtmltoDoc(strSrcPath, strDestPath);
+                    isRecursive = false;
                 }
             }
             finally
             {
                 try
                 {
-                    // If Quit fails, every Word process is killed so no hidden instance is left
-                    // running.
+                    // If Quit fails, every Word process but the user's is killed so no hidden
+                    // instance is left running.
                     objType.InvokeMember("Quit", BindingFlags.InvokeMethod, null, appWord, null);
                 }
                 catch
                 {
-                    KillProcess("WINWORD");
+                    KillProcess("WINWORD", procsUser);
                 }
             }
         }
@@ -138,7 +138,8 @@ namespace albeVel
         /// 关闭指定进程
         /// </summary>
         /// <param name="processName">进程名称，不带.EXE</param>
-        protected static void KillProcess(string processName)
+        /// <param name="procsKeep">不关闭的进程</param>
+        protected static void KillProcess(string processName, Process[] procsKeep)
         {
             System.Diagnostics.Process myproc = new System.Diagnostics.Process();
             //得到所有打开的进程 
@@ -147,6 +148,8 @@ namespace albeVel
                 Process[] arrayProcess = Process.GetProcessesByName(processName);
                 foreach (Process Process in arrayProcess)
                 {
+                    if (Array.Exists(procsKeep, p => p.Id == Process.Id))
+                        continue;
                     // CloseMainWindow only asks the process to close. Processes that have no main
                     // window, or that refuse, are killed.
                     if (Process.CloseMainWindow() == false)

@@ -255,10 +255,10 @@ namespace FaxServiceStub
         static IEnumerable<string> CMonth(Call c)
         {
             var a = Account(c.Str(1));
-            var rows = a == null ? Enumerable.Empty<string>()
-                : a.Elements("monthly").OrderBy(m => Time(m, "time"))
-                   .Select(m => string.Join(",", A(m, "id"), A(a, "number"), A(m, "fee"), A(m, "time")));
-            return rows.DefaultIfEmpty("没有查询结果");
+            if (a == null) return new[] { "传真号码错误" };
+            return a.Elements("monthly").OrderBy(m => Time(m, "time"))
+                .Select(m => string.Join(",", A(m, "id"), A(a, "number"), A(m, "fee"), A(m, "time")))
+                .DefaultIfEmpty("没有查询结果");
         }
 
         /// <summary>Info "balance,termStart,termEnd,state" with dates as yyyyMMdd.</summary>

@@ -11,7 +11,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlFileFormat
     {
-        xlTemplate = 17
+        xlWorkbookNormal = -4143
     }
 
     public enum XlSaveAsAccessMode

@@ -12,12 +12,12 @@ namespace albeVel.AccountDetail
         /// </summary>
         public void SavaExcel(string strPath, DataTable dt, string[] Cloumns,string Title,decimal total)
         {
-            // The check is case-sensitive, so "a.XLS" becomes "a.XLS.xls".
-            if (!strPath.EndsWith(".xls"))
+            // The check ignores case, so "a.XLS" is kept as it is.
+            if (!strPath.EndsWith(".xls", StringComparison.OrdinalIgnoreCase))
                 strPath += ".xls";
-            // This closes or kills every running Excel process, not only the one started here,
-            // both before and after the export.
-            KillProcess("Excel");
+            // Excel processes already running belong to the user; only one started by this
+            // export is closed or killed afterwards.
+            System.Diagnostics.Process[] procsUser = System.Diagnostics.Process.GetProcessesByName("Excel");
             Excel.Application excel = new Excel.ApplicationClass();
             Excel.Workbooks books;
             Excel.Workbook book;
@@ -101,18 +101,18 @@ namespace albeVel.AccountDetail
             {
                 range.Cells[3 + n, 2] = total;
             }
-            sheet.SaveAs(path, Excel.XlFileFormat.xlTemplate,
+            sheet.SaveAs(path, Excel.XlFileFormat.xlWorkbookNormal,
               System.Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange,
               Type.Missing, Type.Missing, Type.Missing);
             // Passing false keeps the template file unchanged.
             book.Close(false, Type.Missing, Type.Missing);
             excel.Quit();
             GC.Collect();
-            KillProcess("Excel");
+            KillProcess("Excel", procsUser);
         }
 
-        //结束进程的方法
-        private void KillProcess(string processName)
+        //结束进程的方法，procsKeep 中的进程不动
+        private void KillProcess(string processName, System.Diagnostics.Process[] procsKeep)
         {
             System.Diagnostics.Process myproc = new System.Diagnostics.Process();
             try
@@ -120,6 +120,8 @@ namespace albeVel.AccountDetail
                 System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName(processName);
                 foreach (System.Diagnostics.Process proc in procs)
                 {
+                    if (Array.Exists(procsKeep, p => p.Id == proc.Id))
+                        continue;
                     // CloseMainWindow returns false when there is no main window, as with a hidden
                     // Excel instance, and Kill handles that case.
                     if (!proc.CloseMainWindow())

@@ -657,6 +657,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -848,6 +849,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1011,6 +1013,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1184,6 +1187,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络故障，访问网络失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1318,6 +1322,7 @@ namespace albeVel.AccountDetail
         //short Message
         private void shortMessageQueryNumber()
         {
+            isSeleted = false;
             // The pattern accepts one or more 11-digit numbers separated by commas with no spaces.
             // "13800000000,13900000000" passes; a number with a space does not.
             string regexTel = "^[0-9]{11,11}(\\,[0-9]{11,11})*$";
@@ -1352,6 +1357,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1394,17 +1400,16 @@ namespace albeVel.AccountDetail
                     DataRow dr = dt.NewRow();
                     string[] str = res[i].Split(',');
                     // In a text-message record, index 1 is the mobile number, 2 the fee, 3 the
-                    // time and 4 the content. Only exact matches with the trimmed box are kept.
-                    if (str[1] == txtFaxMessage.Text.Trim())
+                    // time and 4 the content. Only exact matches with a number of the box are kept.
+                    if (Array.IndexOf(txtFaxMessage.Text.Trim().Split(','), str[1]) >= 0)
                     {
                         dr["手机号码"] = str[1];
                         dr["费用(元)"] = decimal.Round(decimal.Parse(str[2].ToString()), 2);
                         dr["时间"] = str[3];
                         dr["短信内容"] = str[4];
                         dt.Rows.Add(dr);
-                        // isSeleted is set once any row matches and is never cleared in this form.
-                        // After one successful number query, callers treat every later number
-                        // query as having matches.
+                        // isSeleted is cleared at the start of each number query and set once a
+                        // row matches.
                         isSeleted = true;
                         messageTotal += decimal.Parse(str[2].ToString());
                     }
@@ -1434,6 +1439,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1516,6 +1522,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1600,6 +1607,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络故障！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
 
@@ -1630,9 +1638,8 @@ namespace albeVel.AccountDetail
             dc = new DataColumn("时间", Type.GetType("System.String"));
             dt.Columns.Add(dc);
             
-            // The error record is checked only after the no-result test has failed. A record
-            // reading "0传真号码错误" therefore enters the loop and is parsed as data.
-            if (res[1] != "0没有查询结果")
+            // Neither the no-result record nor the error record is parsed as data.
+            if (res[1] != "0没有查询结果" && res[1] != "0传真号码错误")
             {
                 for (int i = 1; i <= len - 6 + 1; i++)
                 {
@@ -1681,6 +1688,7 @@ namespace albeVel.AccountDetail
                 if (Info == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1760,6 +1768,7 @@ namespace albeVel.AccountDetail
                 if (results == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1794,6 +1803,7 @@ namespace albeVel.AccountDetail
                 if (results1 == null)
                 {
                     MessageBox.Show(this, "网络出现故障，访问网络失败。", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1867,9 +1877,9 @@ namespace albeVel.AccountDetail
                 }
             }
             else if (res[1] == "0没有查询结果" && res1[1] == "0没有短信查询结果")
-                return;
+                sum = 0;
             // The result goes to the field, not the return value. summationQuery reads
-            // consumeMoney after calling this.
+            // consumeMoney after calling this; with no records it is 0.
             consumeMoney = sum;
         }
 
@@ -1916,6 +1926,7 @@ namespace albeVel.AccountDetail
                     // The same message text is shown for the monthly-charge call and the balance
                     // call.
                     MessageBox.Show(this, "网络出现故障，获取账户余额失败。", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
 
@@ -1937,7 +1948,7 @@ namespace albeVel.AccountDetail
 
             //分割字符串
             string[] res = strSrcConn.Split('#');
-            if (res[1] != "0没有查询结果")
+            if (res[1] != "0没有查询结果" && res[1] != "0传真号码错误")
             {
                 for (int i = 1; i <= len - 6 + 1; i++)
                 {
@@ -1961,6 +1972,7 @@ namespace albeVel.AccountDetail
                 if (Info == null)
                 {
                     MessageBox.Show(this, "网络出现故障，获取账户余额失败。", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             catch (Exception ex)
@@ -2034,6 +2046,7 @@ namespace albeVel.AccountDetail
                     vRe.ReportShowTotals = true; //显示统计
                     vRe.HideGrid = true; //隐藏表格线
                     printPrevDiag.ShowDialog();
+                    _img.Dispose();
                 }
             }
             catch
@@ -2148,6 +2161,8 @@ namespace albeVel.AccountDetail
             saveFileDialog1.Filter = "(*.xls)|*.xls|(*.txt)|*.txt";
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                // A query that fails leaves dtable null, and nothing is exported.
+                dtable = null;
                 if (saveFileDialog1.FilterIndex == 1)
                 {
                     ExcelOutput eo = new ExcelOutput();
@@ -2157,6 +2172,7 @@ namespace albeVel.AccountDetail
                         if (cbQueryType.Text == "时间段")
                         {
                             faxQueryTime1();
+                            if (dtable == null) return;
                             // The header titles must list the columns in the same order as the
                             // table columns built by the query.
                             titles = new string[7] { "目标号码", "时长(秒)", "页数", "开始时间", "结束时间", "费用(元)", "状态" };
@@ -2182,6 +2198,7 @@ namespace albeVel.AccountDetail
                                 return;
                             }
                             faxQueryNumber1();
+                            if (dtable == null) return;
                             titles = new string[7] { "目标号码", "时长(秒)", "页数", "开始时间", "结束时间", "费用(元)", "状态" };
                             try
                             {
@@ -2210,6 +2227,7 @@ namespace albeVel.AccountDetail
                             }
                             shortMessageQueryNumber();
                         }
+                        if (dtable == null) return;
                         titles = new string[4] { "手机号码", "费用(元)", "时间", "短信内容" };
                         try
                         {
@@ -2225,6 +2243,7 @@ namespace albeVel.AccountDetail
                     else if (type == "充值记录清单")
                     {
                         suffientRecordQuery();
+                        if (dtable == null) return;
                         titles = new string[4] { "传真号码", "充值金额", "充值时间", "充值卡号" };
                         try
                         {
@@ -2240,6 +2259,7 @@ namespace albeVel.AccountDetail
                     else if (type == "月租扣费清单")
                     {
                         monthChargeRecordQuery();
+                        if (dtable == null) return;
                         titles = new string[3] { "传真号码","费用(元)", "时间" };
                         try
                         {
@@ -2255,6 +2275,7 @@ namespace albeVel.AccountDetail
                     else if (type == "账户余额清单")
                     {
                         accountRecordQuery();
+                        if (dtable == null) return;
                         titles = new string[5] { "传真号码", "账户余额", "开通时间", "结束时间", "开停机状态" };
                         try
                         {
@@ -2271,6 +2292,7 @@ namespace albeVel.AccountDetail
                     else if (type == "消费合计清单")
                     {
                         summationQuery();
+                        if (dtable == null) return;
                         titles = new string[4] { "传真号码", "月租扣费", "消费金额", "账户余额"};
                         try
                         {
@@ -2291,6 +2313,7 @@ namespace albeVel.AccountDetail
                         if (cbQueryType.Text == "时间段")
                         {
                             faxQueryTime1();
+                            if (dtable == null) return;
                             string sTitle = "\t\t\t\t\t传真发送清单";
                             string sTempTitle = "目标号码\t时长(秒)\t页数\t开始时间\t结束时间\t费用(元)\t状态";                            
                             string sCont = "";
@@ -2331,6 +2354,7 @@ namespace albeVel.AccountDetail
                         else
                         {
                             faxQueryNumber1();
+                            if (dtable == null) return;
                             string sTitle = "\t\t\t\t\t传真发送清单";
                             string sTempTitle = "目标号码\t时长(秒)\t页数\t开始时间\t结束时间\t费用(元)\t状态";
                             
@@ -2365,14 +2389,15 @@ namespace albeVel.AccountDetail
                     {
                         if (cbQueryType.Text == "时间段")
                         {
-                            // An unselected query type leaves dtable unchanged from earlier, and
-                            // the export writes whatever it holds.
+                            // An unselected query type leaves dtable null, and nothing is
+                            // exported.
                             shortMessageQueryTime();
                         }
                        else if (cbQueryType.Text == "手机号码")
                         {
                             shortMessageQueryNumber();
                         }
+                        if (dtable == null) return;
                         string sTitle = "\t\t\t短信清单";
                         string sTempTitle = "手机号码\t费用(元)\t时间\t短信内容";
                         
@@ -2407,6 +2432,7 @@ namespace albeVel.AccountDetail
                     else if (type == "充值记录清单")
                     {
                         suffientRecordQuery();
+                        if (dtable == null) return;
                         string sTitle = "\t\t充值记录清单";
                         string sTempTitle = "传真号码\t充值金额\t充值时间\t充值卡号";
                        
@@ -2441,6 +2467,7 @@ namespace albeVel.AccountDetail
                     else if (type == "月租扣费清单")
                     {
                         monthChargeRecordQuery();
+                        if (dtable == null) return;
                         string sTitle = "\t\t月租扣费清单";
                         string sTempTitle = "传真号码\t费用(元)\t时间";
                        
@@ -2473,6 +2500,7 @@ namespace albeVel.AccountDetail
                     else if (type == "账户余额清单")
                     {
                         accountRecordQuery();
+                        if (dtable == null) return;
                         string sTitle = "\t\t\t账户余额清单";
                         string sTempTitle = "传真号码\t账户余额\t开通时间\t结束时间\t开停机状态";
                         
@@ -2504,6 +2532,7 @@ namespace albeVel.AccountDetail
                     else if (type == "消费合计清单")
                     {
                         summationQuery();
+                        if (dtable == null) return;
                         string sTitle = "\t\t消费合计清单";
                         string sTempTitle = "传真号码\t月租扣费\t消费金额\t账户余额";
                         
@@ -2579,8 +2608,7 @@ namespace albeVel.AccountDetail
                 {
                     shortMessageQueryNumber();
                     messageTotal = 0;
-                    // The grid keeps its previous rows when a number query has no matches,
-                    // provided no earlier query has set isSeleted.
+                    // The grid keeps its previous rows when a number query has no matches.
                     if (isSeleted)
                     {
                         dataGridView1.DataSource = dtable;

@@ -336,7 +336,7 @@ namespace albeVel.EmailInvoke
 						byte[] strTmp = System.Text.Encoding.Default.GetBytes(strItem[k].Trim());
 						string strTmp2 = System.Text.Encoding.Default.GetString (strTmp).Trim(); 
 
-						byte[] strTmp1 = System.Text.Encoding.GetEncoding("gb2312").GetBytes(myItemNodes[i].ChildNodes[nItemIndex[k]].InnerText);
+						byte[] strTmp1 = System.Text.Encoding.Default.GetBytes(myItemNodes[i].ChildNodes[nItemIndex[k]].InnerText);
 						string strTmp3 = System.Text.Encoding.Default.GetString (strTmp1).Trim();
 					
 						if( strTmp2 != strTmp3)

@@ -81,7 +81,8 @@ namespace albeVel.EmailInvoke
                 MessageBox.Show("邮件发送成功！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.DialogResult = DialogResult.OK;
             }
-            // Drops the client once the send has finished in any way.
+            // Releases the client once the send has finished in any way.
+            mailClient.Dispose();
             mailClient = null;
         }
 

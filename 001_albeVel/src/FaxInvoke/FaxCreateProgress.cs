@@ -277,7 +277,7 @@ namespace albeVel.FaxInvoke
 
         /// <summary>
         /// Aborts the send and waits for the thread to end before nStatus is set to 1. A thread
-        /// that has already finished is only joined if it is still alive.
+        /// that has already finished keeps its status.
         /// </summary>
         public void StopSearch()
         {
@@ -290,8 +290,8 @@ namespace albeVel.FaxInvoke
             {
                 searchThread.Abort();
                 searchThread.Join();
+                nStatus = 1;
             }
-            nStatus = 1;
             searchThread = null;
             GC.Collect();
         }

@@ -307,12 +307,14 @@ namespace albeVel.ShortMessage
             
             Queue queueIllegalData=new Queue();
             Queue queueLegalData=new Queue();
-            StreamReader sr=new StreamReader(strPath);
+            StreamReader sr=null;
             
             try
             {
+                sr=new StreamReader(strPath);
                 string Texts = sr.ReadToEnd();
-                textArray = Texts.Split(new char[]{','});  
+                // Line breaks separate numbers as commas do; empty pieces are dropped.
+                textArray = Texts.Split(new char[]{',','\r','\n'},StringSplitOptions.RemoveEmptyEntries);  
                 string strRegex = "^[0-9]{11,11}(\\,[0-9]{11,11})*$";
                 Regex reg = new Regex(strRegex);
                 for(int i=0;i<textArray.Length;i++)
@@ -323,8 +325,8 @@ namespace albeVel.ShortMessage
                     }
                     else
                     {
-                        // Stores the zero-based index of the bad piece. A trailing comma in the
-                        // file yields an empty piece that counts as bad.
+                        // Stores the zero-based index of the bad piece, counting only non-empty
+                        // pieces.
                         queueIllegalData.Enqueue(i);
                     }
                 }  
@@ -336,7 +338,8 @@ namespace albeVel.ShortMessage
             finally
             {
                 // Closing in finally releases the file even when reading or matching throws.
-                sr.Close();
+                if(sr!=null)
+                    sr.Close();
             }
             
             string strRtnSelectedData;
@@ -357,10 +360,11 @@ namespace albeVel.ShortMessage
 
             Queue queueIllegalData=new Queue();
             Queue queueLegalData=new Queue();
-            StreamReader sr=new StreamReader(strPath);
+            StreamReader sr=null;
             
             try
             {
+                sr=new StreamReader(strPath);
                 string tins = sr.ReadToEnd();
                 
                 // Only CRLF separates lines. A file using bare LF stays one line and fails the
@@ -368,14 +372,15 @@ namespace albeVel.ShortMessage
                 tinFile= tins.Split(new string[]{"\r\n"},StringSplitOptions.RemoveEmptyEntries);
                
                 // A line may hold several 11-digit numbers separated by tabs. It is tested after
-                // trimming but queued untrimmed.
+                // trimming, and each of its numbers is queued on its own.
                 string srtRegex = "^[0-9]{11,11}(\\t[0-9]{11,11})*$";
                 Regex reg = new Regex(srtRegex);
                 for(int i=0;i<tinFile.Length;i++)
                 {
                     if(reg.IsMatch(tinFile[i].Trim()))  // 短信的收信人
                     {
-                        queueLegalData.Enqueue(tinFile[i]);
+                        foreach(string strNum in tinFile[i].Trim().Split('\t'))
+                            queueLegalData.Enqueue(strNum);
                     }
                     else
                     {
@@ -391,7 +396,8 @@ namespace albeVel.ShortMessage
             }
             finally
             {
-                sr.Close();
+                if(sr!=null)
+                    sr.Close();
             }
             String strRtnSelectedData;
             strRtnSelectedData=this.ResumeNumberString(queueIllegalData,queueLegalData);

@@ -245,6 +245,8 @@ namespace albeVel.User
 				//如果是分机号
 				if(comboBoxUser.Text.Contains("-"))
 					method = 20;
+				//上一次登录的验证控件不再使用
+				if(checkUser!=null) checkUser.Dispose();
 				checkUser = new CheckUser(comboBoxUser.Text,txtBoxPwd.Text,method);
 
 				checkUser.SearchComplete += new System.EventHandler(checkUser_SearchComplete);
@@ -314,7 +316,10 @@ namespace albeVel.User
 			int h=this.Height; 
 			Rectangle m=new Rectangle(5,   5,   this.Width-12,   this.Height-13); 
 			System.Drawing.Drawing2D.GraphicsPath m_path=GetRoundedRectPath(m,this.Width/25); 
+			System.Drawing.Region oldRegion=this.Region;
 			this.Region=new System.Drawing.Region(m_path);
+			m_path.Dispose();
+			if(oldRegion!=null) oldRegion.Dispose();
 		}
 		private System.Drawing.Drawing2D.GraphicsPath GetRoundedRectPath(Rectangle rect,   int radius)   
 		{   

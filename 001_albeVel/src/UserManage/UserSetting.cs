@@ -2,6 +2,8 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Collections;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace albeVel.UserManage
 {
@@ -84,7 +86,7 @@ internal class UserSetting
                 {
                     strHeader = new string[cEmailNodes];
                     for( int j = 0; j < docEmails[i].ChildNodes.Count; j++ )
-                        strHeader[j] = docEmails[i].ChildNodes[j].InnerText;
+                        strHeader[j] = j == cUserPwdIndex ? UnprotectPwd(docEmails[i].ChildNodes[j].InnerText) : docEmails[i].ChildNodes[j].InnerText;
 
                     // Entries are queued in document order, so row i of the result is the user's
                     // i-th account, the relative index used elsewhere.
@@ -132,7 +134,7 @@ internal class UserSetting
                 // rest null.
                 strHeader = new string[cEmailNodes];
                 for( int j = 0; j < docEmails[i].ChildNodes.Count; j++ )
-                    strHeader[j] = docEmails[i].ChildNodes[j].InnerText;
+                    strHeader[j] = j == cUserPwdIndex ? UnprotectPwd(docEmails[i].ChildNodes[j].InnerText) : docEmails[i].ChildNodes[j].InnerText;
 
                 headers.Enqueue(strHeader);
             }
@@ -213,7 +215,7 @@ internal class UserSetting
             {
                 // Overwrites children by position, so the new values must follow strNodeName
                 // order.
-                headerEmail.ChildNodes[i].InnerText=strEmailInfo[i];
+                headerEmail.ChildNodes[i].InnerText = i == cUserPwdIndex ? ProtectPwd(strEmailInfo[i]) : strEmailInfo[i];
             }
             docXml.Save(strPath);
             headerEmail = null;
@@ -275,12 +277,9 @@ internal class UserSetting
         int indexAllDefault = LocationRealIndexByAllInfo(strAllInfo,strUser);
         if( indexAllDefault == -1 )//没有缺省的
         {
-            //设置第一个为缺省
-            int indexFirst = LocationRealIndexWithUser(strPath,strUser,0);
-            // With no current default, the user's first account is made default instead of the
-            // requested one.
-            strAllInfo[indexFirst][cIsDefaultIndex] = "true";
-            if( ModifyWithRelativIndex(strPath,strAllInfo[indexFirst],0) )
+            //设置所选的为缺省
+            strAllInfo[indexReal][cIsDefaultIndex] = "true";
+            if( ModifyWithRelativIndex(strPath,strAllInfo[indexReal],indexRelativ) )
                 result = true;
             else
                 result = false;
@@ -288,17 +287,16 @@ internal class UserSetting
         else
         {   //原来的缺省去掉
             // The old default is cleared and saved first; each ModifyWithRelativIndex reloads the
-            // file, so the new flag is written afterwards and survives.
+            // file, so the new flag is written afterwards and survives. Both saves must succeed.
             strAllInfo[indexAllDefault][cIsDefaultIndex] = "false";
 	        // The old default's position among this user's accounts, as ModifyWithRelativIndex
 	        // expects.
 	        int indexRelativeOldDefault = LocationRelativIndexDefault(strPath,strUser);
-            ModifyWithRelativIndex(strPath,strAllInfo[indexAllDefault],indexRelativeOldDefault);
+            result = ModifyWithRelativIndex(strPath,strAllInfo[indexAllDefault],indexRelativeOldDefault);
             //将信息赋值
             int indexRealNew = LocationRealIndexWithUser(strPath,strUser,indexRelativ);
             strAllInfo[indexRealNew][cIsDefaultIndex] = "true";
-            ModifyWithRelativIndex(strPath,strAllInfo[indexRealNew],indexRelativ);
-            result = true;
+            result = ModifyWithRelativIndex(strPath,strAllInfo[indexRealNew],indexRelativ) && result;
         }
         return result;
     }
@@ -318,7 +316,7 @@ internal class UserSetting
             for(int i=0;i<strNodeName.Length;i++)
             {
                 headerEmail[i] = docXml.CreateElement(strNodeName[i]);
-                headerEmail[i].InnerText = strAppend[i];
+                headerEmail[i].InnerText = i == cUserPwdIndex ? ProtectPwd(strAppend[i]) : strAppend[i];
                 headerEmailNew.AppendChild(headerEmail[i]);
             }
             // New entries go last, so existing full and relative indices stay unchanged.
@@ -374,6 +372,30 @@ internal class UserSetting
                 return i;
         }
         return -1;
+    }
+
+    /// <summary>
+    /// The mail password is stored protected for the current Windows user (DPAPI), as base64.
+    /// </summary>
+    private static string ProtectPwd(string strPwd)
+    {
+        return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(strPwd ?? ""), null, DataProtectionScope.CurrentUser));
+    }
+
+    /// <summary>
+    /// Text that does not unprotect, as in a file written before passwords were protected, is
+    /// returned as it stands.
+    /// </summary>
+    private static string UnprotectPwd(string strPwd)
+    {
+        try
+        {
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(strPwd), null, DataProtectionScope.CurrentUser));
+        }
+        catch
+        {
+            return strPwd;
+        }
     }
 
     /// <summary>

@@ -87,6 +87,8 @@ namespace albeVel.WSInvok
             }
             catch
             {
+                // No total is shown rather than an old one.
+                WSSetting.strTotal = "";
             }
         }
         // This is the thread procedure - it executes within the searchThread
