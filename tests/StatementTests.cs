@@ -173,16 +173,16 @@ namespace Tests
             {
                 FormAccountDetail form = Open("月租扣费清单");
                 Ui.Get<TextBox>(form, "txtbFaxNumber").Text = "02000000000";
-                Ui.Call(form, "btnIquery_Click", null, null);
-                month = Grid(form);
+                Ui.Call(form, "monthChargeRecordQuery");
+                month = Ui.Get<DataTable>(form, "dtable");
                 form.Close();
 
                 form = Open("消费合计清单");
-                Ui.Call(form, "btnIquery_Click", null, null);
+                Ui.Call(form, "summationQuery");
                 Ui.Get<DateTimePicker>(form, "dtpStartTime").Value = new DateTime(2025, 1, 1);
                 Ui.Get<DateTimePicker>(form, "dtpEndTime").Value = new DateTime(2025, 1, 2);
-                Ui.Call(form, "btnIquery_Click", null, null);
-                summary = Grid(form);
+                Ui.Call(form, "summationQuery");
+                summary = Ui.Get<DataTable>(form, "dtable");
                 form.Close();
             });
             Assert.True(Ui.Said("错误传真号码"));
