@@ -142,12 +142,14 @@ namespace Tests
         }
 
         [Fact]
-        public void ExportWithTheServiceDownWritesNothing()
+        public void FailedExportsWriteNothingAndAreNotReportedAsDone()
         {
             string txt = Path.Combine(Path.GetTempPath(), "down.txt");
+            string xls = Path.Combine(Path.GetTempPath(), "notemplate.xls");
             File.Delete(txt);
+            File.Delete(xls);
             var settings = albeVel.Properties.Settings.Default;
-            string url = settings.albeVel_FaxService_FaxService;
+            string url = settings.albeVel_FaxService_FaxService, template = galveLixSetting.strExcelTemplate;
             try
             {
                 Ui.Run(() =>
@@ -156,13 +158,28 @@ namespace Tests
                     settings["albeVel_FaxService_FaxService"] = "http://127.0.0.1:9/FaxService";
                     Ui.OnForm = dialog => Ui.ChooseFile(dialog, txt, 2);
                     Ui.Call(form, "btnSaveas_Click", null, null);
+                    settings["albeVel_FaxService_FaxService"] = url;
+                    // A file another program holds locked, and a missing Excel template.
+                    File.WriteAllText(txt, "");
+                    using (new FileStream(txt, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                        Ui.Call(form, "btnSaveas_Click", null, null);
+                    galveLixSetting.strExcelTemplate = Path.Combine(Path.GetTempPath(), "missing.xls");
+                    Ui.OnForm = dialog => Ui.ChooseFile(dialog, xls, 1);
+                    Ui.Call(form, "btnSaveas_Click", null, null);
                     form.Close();
                 });
             }
-            finally { settings["albeVel_FaxService_FaxService"] = url; }
+            finally
+            {
+                settings["albeVel_FaxService_FaxService"] = url;
+                galveLixSetting.strExcelTemplate = template;
+            }
             Assert.True(Ui.Said("请您稍后再点击查询"));
+            Assert.True(Ui.Said("在导出时失败"));
+            Assert.True(Ui.Said("导出失败"));
             Assert.False(Ui.Said("导出成功"));
-            Assert.False(File.Exists(txt));
+            Assert.Equal("", File.ReadAllText(txt));
+            Assert.False(File.Exists(xls));
         }
 
         [Fact]

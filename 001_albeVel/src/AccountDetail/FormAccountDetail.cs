@@ -2186,8 +2186,8 @@ namespace albeVel.AccountDetail
                             catch
                             {
                                 MessageBox.Show("导出失败,您未安装 Excel软件!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                return;
                             }
-                            // This message is shown even after the failure message in the catch.
                             MessageBox.Show("您发送的传真发送清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
@@ -2208,6 +2208,7 @@ namespace albeVel.AccountDetail
                             catch
                             {
                                 MessageBox.Show("导出失败,您未安装 Excel软件!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                return;
                             }
                             MessageBox.Show("您发送的传真发送清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }  
@@ -2237,6 +2238,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("导出失败,您未安装 Excel软件!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的短信清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2253,6 +2255,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("导出失败,您未安装 Excel软件!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的充值记录清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2269,6 +2272,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("导出失败,您未安装 Excel软件!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的月租扣费清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2286,6 +2290,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("导出失败,您未安装 Excel软件!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的账户余额清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2301,6 +2306,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("导出失败,您未安装 Excel软件!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的消费合计清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2317,10 +2323,6 @@ namespace albeVel.AccountDetail
                             string sTitle = "\t\t\t\t\t传真发送清单";
                             string sTempTitle = "目标号码\t时长(秒)\t页数\t开始时间\t结束时间\t费用(元)\t状态";                            
                             string sCont = "";
-                            // gb2312 is used so that the Chinese headings and values open
-                            // correctly in editors expecting that code page. The file is
-                            // overwritten, not appended.
-                            sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                             for (int rowIndex = 0; rowIndex < dtable.Rows.Count; rowIndex++)
                             {
                                 for (int colIndex = 0; colIndex < dtable.Columns.Count; colIndex++)
@@ -2333,6 +2335,11 @@ namespace albeVel.AccountDetail
                             }         
                             try
                             {
+                                // gb2312 is used so that the Chinese headings and values open
+                                // correctly in editors expecting that code page. The file is
+                                // overwritten, not appended; a file that cannot be written gets
+                                // the failure message.
+                                sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                                 sw.WriteLine(sTitle);
                                 sw.WriteLine(sTempTitle);
                                 // WriteLine after a body that already ends in "\n" leaves a blank
@@ -2348,6 +2355,7 @@ namespace albeVel.AccountDetail
                             catch
                             {
                                 MessageBox.Show("您发送的传真发送清单在导出时失败!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                return;
                             }
                             MessageBox.Show("您发送的传真发送清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -2359,7 +2367,6 @@ namespace albeVel.AccountDetail
                             string sTempTitle = "目标号码\t时长(秒)\t页数\t开始时间\t结束时间\t费用(元)\t状态";
                             
                             string sCont = "";
-                            sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                             for (int rowIndex = 0; rowIndex < dtable.Rows.Count; rowIndex++)
                             {
                                 for (int colIndex = 0; colIndex < dtable.Columns.Count; colIndex++)
@@ -2370,6 +2377,7 @@ namespace albeVel.AccountDetail
                             }
                             try
                             {
+                                sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                                 sw.WriteLine(sTitle);
                                 sw.WriteLine(sTempTitle);
                                 sw.WriteLine(sCont);
@@ -2381,6 +2389,7 @@ namespace albeVel.AccountDetail
                             catch
                             {
                                 MessageBox.Show("您发送的短信清单在导出时失败!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                return;
                             }
                             MessageBox.Show("您发送的短信清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         } 
@@ -2402,7 +2411,6 @@ namespace albeVel.AccountDetail
                         string sTempTitle = "手机号码\t费用(元)\t时间\t短信内容";
                         
                         string sCont = "";
-                        sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                         for (int rowIndex = 0; rowIndex < dtable.Rows.Count; rowIndex++)
                         {
                             for (int colIndex = 0; colIndex < dtable.Columns.Count; colIndex++)
@@ -2413,6 +2421,7 @@ namespace albeVel.AccountDetail
                         }
                         try
                         {
+                            sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                             sw.WriteLine(sTitle);
                             sw.WriteLine(sTempTitle);
                             sw.WriteLine(sCont);
@@ -2426,6 +2435,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("您发送的短信清单在导出时失败!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的短信清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2437,7 +2447,6 @@ namespace albeVel.AccountDetail
                         string sTempTitle = "传真号码\t充值金额\t充值时间\t充值卡号";
                        
                         string sCont = "";
-                        sw =new StreamWriter(saveFileDialog1. FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                         for (int rowIndex = 0; rowIndex < dtable.Rows.Count; rowIndex++)
                         {
                             for (int colIndex = 0; colIndex < dtable.Columns.Count; colIndex++)
@@ -2448,6 +2457,7 @@ namespace albeVel.AccountDetail
                         }
                         try
                         {
+                            sw =new StreamWriter(saveFileDialog1. FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                             sw.WriteLine(sTitle);
                             sw.WriteLine(sTempTitle);
                             sw.WriteLine(sCont);
@@ -2461,6 +2471,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("您发送的月租扣费清单在导出时失败!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的月租扣费清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2472,7 +2483,6 @@ namespace albeVel.AccountDetail
                         string sTempTitle = "传真号码\t费用(元)\t时间";
                        
                         string sCont = "";
-                        sw =new StreamWriter(saveFileDialog1. FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                         for (int rowIndex = 0; rowIndex < dtable.Rows.Count; rowIndex++)
                         {
                             for (int colIndex = 0; colIndex < dtable.Columns.Count; colIndex++)
@@ -2483,6 +2493,7 @@ namespace albeVel.AccountDetail
                         }
                         try
                         {
+                            sw =new StreamWriter(saveFileDialog1. FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                             sw.WriteLine(sTitle);
                             sw.WriteLine(sTempTitle);
                             sw.WriteLine(sCont);
@@ -2494,6 +2505,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("您发送的账户余额清单在导出时失败!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的账户余额清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2505,7 +2517,6 @@ namespace albeVel.AccountDetail
                         string sTempTitle = "传真号码\t账户余额\t开通时间\t结束时间\t开停机状态";
                         
                         string sCont = "";
-                        sw =new StreamWriter(saveFileDialog1. FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                         for (int rowIndex = 0; rowIndex < dtable.Rows.Count; rowIndex++)
                         {
                             for (int colIndex = 0; colIndex < dtable.Columns.Count; colIndex++)
@@ -2516,6 +2527,7 @@ namespace albeVel.AccountDetail
                         }
                         try
                         {
+                            sw =new StreamWriter(saveFileDialog1. FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                             sw.WriteLine(sTitle);
                             sw.WriteLine(sTempTitle);
                             sw.WriteLine(sCont);
@@ -2526,6 +2538,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("您发送的账户余额清单在导出时失败!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的账户余额清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -2537,7 +2550,6 @@ namespace albeVel.AccountDetail
                         string sTempTitle = "传真号码\t月租扣费\t消费金额\t账户余额";
                         
                         string sCont = "";
-                        sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                         for (int rowIndex = 0; rowIndex < dtable.Rows.Count; rowIndex++)
                         {
                             for (int colIndex = 0; colIndex < dtable.Columns.Count; colIndex++)
@@ -2548,6 +2560,7 @@ namespace albeVel.AccountDetail
                         }
                         try
                         {
+                            sw = new StreamWriter(saveFileDialog1.FileName, false, System.Text.Encoding.GetEncoding("gb2312"));
                             sw.WriteLine(sTitle);
                             sw.WriteLine(sTempTitle);
                             sw.WriteLine(sCont);
@@ -2556,6 +2569,7 @@ namespace albeVel.AccountDetail
                         catch
                         {
                             MessageBox.Show("您发送的传真清单在导出时失败!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
                         }
                         MessageBox.Show("您发送的传真清单导出成功!", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
