@@ -31,7 +31,7 @@ lpadmin -d PDF
 
 # Build
 dotnet build -nologo -v q stubs/FaxServiceStub/FaxServiceStub.csproj
-if [ "$mode" = test ]; then dotnet build -nologo -v q tests/Tests.csproj; else dotnet build -nologo -v q 001_albeVel/albeVel.csproj; fi
+if [ "$mode" = test ]; then dotnet build -nologo -v q tests/Tests.csproj; else dotnet build -nologo -v q albeVel/albeVel.csproj; fi
 
 # The web service stand-in, on a fresh copy of its data
 cp stubs/FaxServiceStub/FaxServiceData.xml "$work/FaxServiceData.xml"
@@ -62,5 +62,5 @@ if [ "$mode" = test ]; then
     awk -F'[:,] *' '{ print $2 - $4 - $6 " passed, " $4 + $6 " failed" }'
   exit "$rc"
 else
-  mono 001_albeVel/bin/Debug/net48/albeVel.exe
+  mono albeVel/bin/Debug/net48/albeVel.exe
 fi
