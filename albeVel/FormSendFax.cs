@@ -41,7 +41,7 @@ namespace albeVel
         private string rNum = WSSetting.strUser;
         private string rRegion = "";
         private string rPass = WSSetting.strPassword;
-        private int rCode = 10;
+        private int rCode = WSSetting.intCode;
         
         //UserStr属性值的传递
         protected string UserStrP;
@@ -64,7 +64,6 @@ namespace albeVel
         {
             InitializeComponent();
 
-            if (rNum.Contains("-")) rCode = 20;
             if ((int.Parse(rNum.Substring(1, 1))== 1)||(int.Parse(rNum.Substring(1, 1)) == 2))
             {
                 rRegion= rNum.Substring(0, 3);
@@ -97,17 +96,10 @@ namespace albeVel
             string str = TransJavaC(obj);
             
             string[] strArray = str.Split(',');
-            string strFax = "www.faxgate.example";
-            // The server address from the reply always replaces the default assigned on the line
-            // above.
-            strFax = strArray[2];
+            string strFax = strArray[2];
 
             string strFrom = rNum + "@faxgate.example";
-            string strBCC = "archive@faxgate.example"; 
-            string strTo = strArray[0];
             string strTo2 = strArray[1];
-
-            string U = rNum;
 
             UserStrP = rPass; UserstrC = "B"; UserstrB = "albeVel";//营销
             UserstrSub = textBoxSubj.Text;
@@ -123,7 +115,7 @@ namespace albeVel
             string useSend_O = "Send-OverTime:#" + UserstrSend_O + "#\r\n";
             string useRe = "Resend:#" + UserstrRe + "#\r\n";
             string UserStr = useP + useC + useB + useSub + useSend_P + useSend_T + useSend_O + useRe;
-            string Re1lStr = "";
+            string ResentStr = "";
 
             // Checked again here as well as in the click handler, because SendFax reads the
             // controls directly and can be reached with an empty number box.
@@ -151,25 +143,24 @@ namespace albeVel
                 if (1 == rr1.resultCode)
                 {
                     //解析出账户信息；
-                    string[] Str2 = new string[2];
                     // Expected layout of info1: [0] balance, [1] start of term, [2] end of term,
                     // [3] state flag where "1" shows the suspension warning but does not stop the
                     // send. Fewer than four fields makes the indexing below throw.
-                    Str2 = info1.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strAccount = info1.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
                     // Takes the first 10 characters of the status text as "yyyy-MM-dd" and drops
                     // the dashes to get "yyyyMMdd". This lets it be compared as a string against
                     // the term bounds, and only works while both sides have the same fixed width.
                     string date = info2.Trim().Substring(0, 10).Replace("-", "");
-                    if ((date.CompareTo(Str2[1]) >= 0) && (date.CompareTo(Str2[2]) <= 0))
+                    if ((date.CompareTo(strAccount[1]) >= 0) && (date.CompareTo(strAccount[2]) <= 0))
                     {
-                        if (Str2[3].Equals("1"))
+                        if (strAccount[3].Equals("1"))
                             System.Windows.Forms.MessageBox.Show("您目前处于停机状态，请及时缴纳月租费，否则将无法继续发传真！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                         //解析到账户余额值
 
                         //余额
-                        double doubleTotal = System.Convert.ToDouble(Str2[0]);
+                        double doubleTotal = System.Convert.ToDouble(strAccount[0]);
 
                         // numsc[0] is the total number of recipients and numsc[1] how many of them
                         // start with "00". This matches the layout NumbersCount returns, so both
@@ -200,23 +191,23 @@ namespace albeVel
                             if (listBoxINputInfo.Items.Count == 0)
                             {
                                 //临时
-                                string[] onebytwo = textBoxNum.Text.Trim().Split(new char[] { ',','，' }, StringSplitOptions.RemoveEmptyEntries);
-                                string[] onebytwo1 = textBoxName.Text.Trim().Split(new char[] { ',', '，' }, StringSplitOptions.RemoveEmptyEntries);
-                                string[] onebytwo2 = textBoxCheng.Text.Trim().Split(new char[] { ',', '，' }, StringSplitOptions.RemoveEmptyEntries);
+                                string[] strNums = textBoxNum.Text.Trim().Split(new char[] { ',','，' }, StringSplitOptions.RemoveEmptyEntries);
+                                string[] strNames = textBoxName.Text.Trim().Split(new char[] { ',', '，' }, StringSplitOptions.RemoveEmptyEntries);
+                                string[] strChengs = textBoxCheng.Text.Trim().Split(new char[] { ',', '，' }, StringSplitOptions.RemoveEmptyEntries);
 
                                 //多发The list of fax recipients
-                                Re1lStr = "";
+                                ResentStr = "";
                                 // Names and salutations both match the number count, so each
                                 // recipient gets its own name and salutation.
                                 if (NumbersCount(textBoxNum.Text)[0] == NumbersCount(textBoxName.Text)[0] && NumbersCount(textBoxNum.Text)[0] == NumbersCount(textBoxCheng.Text)[0])
                                 {
-                                    for (int i = 0; i < onebytwo.Length; i++)
+                                    for (int i = 0; i < strNums.Length; i++)
                                     {
-                                        string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + onebytwo[i] + "#\r\n";
-                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + onebytwo1[i] + "#\r\n";
-                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + onebytwo2[i] + "#\r\n";
+                                        string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + strNums[i] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + strNames[i] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + strChengs[i] + "#\r\n";
                                         ReItem += "Resent" + (i + 1) + "-Sound_txt:#" + this.UserstrRe1_sound + "#\r\n";
-                                        Re1lStr += ReItem;
+                                        ResentStr += ReItem;
                                     }
                                 }
                                 // Names match the number count but salutations do not, so the name
@@ -224,13 +215,13 @@ namespace albeVel
                                 // are mutually exclusive.
                                 if (NumbersCount(textBoxNum.Text)[0] == NumbersCount(textBoxName.Text)[0] && NumbersCount(textBoxNum.Text)[0] != NumbersCount(textBoxCheng.Text)[0])
                                 {
-                                    for (int i = 0; i < onebytwo.Length; i++)
+                                    for (int i = 0; i < strNums.Length; i++)
                                     {
-                                        string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + onebytwo[i] + "#\r\n";
-                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + onebytwo1[i] + "#\r\n";
-                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + onebytwo1[i] + "#\r\n";
+                                        string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + strNums[i] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + strNames[i] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + strNames[i] + "#\r\n";
                                         ReItem += "Resent" + (i + 1) + "-Sound_txt:#" + this.UserstrRe1_sound + "#\r\n";
-                                        Re1lStr += ReItem;
+                                        ResentStr += ReItem;
                                     }
 
                                 }
@@ -239,13 +230,13 @@ namespace albeVel
                                 // only this branch runs.
                                 if (NumbersCount(textBoxNum.Text)[0] != NumbersCount(textBoxName.Text)[0])
                                 {
-                                    for (int i = 0; i < onebytwo.Length; i++)
+                                    for (int i = 0; i < strNums.Length; i++)
                                     {
-                                        string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + onebytwo[i] + "#\r\n";
-                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + onebytwo[i] + "#\r\n";
-                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + onebytwo[i] + "#\r\n";
+                                        string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + strNums[i] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + strNums[i] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + strNums[i] + "#\r\n";
                                         ReItem += "Resent" + (i + 1) + "-Sound_txt:#" + this.UserstrRe1_sound + "#\r\n";
-                                        Re1lStr += ReItem;
+                                        ResentStr += ReItem;
                                     }
                                 }
 
@@ -253,38 +244,38 @@ namespace albeVel
                             else
                             {
                                 //批量
-                                Re1lStr = "";
+                                ResentStr = "";
                                 for (int i = 0; i < listBoxINputInfo.Items.Count; i++)
                                 {
-                                    string list2 = listBoxINputInfo.Items[i].ToString();
+                                    string item = listBoxINputInfo.Items[i].ToString();
                                     // List items hold their fields joined by three spaces. A
                                     // missing second or third field falls back to the first field,
                                     // so every recipient always gets a Receiver and a Salutation
                                     // line.
-                                    string[] list2Str = list2.Split(new string[] { "   " }, StringSplitOptions.RemoveEmptyEntries);
+                                    string[] itemFields = item.Split(new string[] { "   " }, StringSplitOptions.RemoveEmptyEntries);
                                     int j = 0;
-                                    string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + list2Str[j] + "#\r\n";
+                                    string ReItem = "Resent" + (i + 1) + "-Fax_num:#" + itemFields[j] + "#\r\n";
                                     j++;
-                                    if (j < list2Str.Length)
+                                    if (j < itemFields.Length)
                                     {
-                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + list2Str[j] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + itemFields[j] + "#\r\n";
                                     }
                                     else
                                     {
-                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + list2Str[0] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Receiver:#" + itemFields[0] + "#\r\n";
                                     }
                                     j++;
-                                    if (j < list2Str.Length)
+                                    if (j < itemFields.Length)
                                     {
-                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + list2Str[j] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + itemFields[j] + "#\r\n";
                                     }
                                     else
                                     {
-                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + list2Str[0] + "#\r\n";
+                                        ReItem += "Resent" + (i + 1) + "-Salutation:#" + itemFields[0] + "#\r\n";
                                     }
 
                                     ReItem += "Resent" + (i + 1) + "-Sound_txt:#" + this.UserstrRe1_sound + "#\r\n";
-                                    Re1lStr += ReItem;
+                                    ResentStr += ReItem;
                                 }
 
                             }
@@ -292,13 +283,13 @@ namespace albeVel
 
                             // The request text is the header lines followed by one numbered Resent
                             // block per recipient, numbered from 1.
-                            string ReStr = UserStr + Re1lStr;
+                            string ReStr = UserStr + ResentStr;
 
                             // More than 5 recipients selects the second address from the reply;
                             // otherwise the first is used.
                             if (FaxNumbers > 5) strTo2 = strArray[1]; else strTo2 = strArray[0];
                             //便于用户选择
-                            FaxInvoke.FaxCreateProgress FCP = new FaxInvoke.FaxCreateProgress(strFax, strFrom, strTo2, U, ReStr, rPass, pafileup, pafilerich);
+                            FaxInvoke.FaxCreateProgress FCP = new FaxInvoke.FaxCreateProgress(strFax, strFrom, strTo2, rNum, ReStr, rPass, pafileup, pafilerich);
 
                             DialogResult result = FCP.ShowDialog();
                             if(result == DialogResult.OK)
@@ -353,38 +344,36 @@ namespace albeVel
             {
                 try
                 {
-                    XmlElement iddd = null;
-                    string nnnn = null;
-                    string editid = "";
+                    XmlElement element = null;
+                    string text = null;
+                    string result = "";
                     Array array1 = (Array)obj;
                     int n = array1.Length - 1;
                     for (int i = 6; i <= n; i++)
                     {
-                        iddd = (XmlElement)array1.GetValue(i);
-                        nnnn = iddd.InnerText;
+                        element = (XmlElement)array1.GetValue(i);
+                        text = element.InnerText;
                         // Each element's text begins with a prefix whose length is the digit count
                         // of (n - i), and that many characters are removed. Example: with n = 12,
                         // the element at i = 6 gives k = 6 and one character is removed, while i =
                         // 2 would give k = 10 and two characters.
                         int k = n - i;
                         string kk = k.ToString();
-                        nnnn = nnnn.Remove(0, kk.Length);
-                        editid = editid + nnnn + "\r\n";//批量上传逐行转移
+                        text = text.Remove(0, kk.Length);
+                        result = result + text + "\r\n";//批量上传逐行转移
                     }
                     // Drops the trailing CRLF added after the last element.
-                    editid = editid.Remove(editid.LastIndexOf("\r\n"), 2);
-                    return editid;
+                    result = result.Remove(result.LastIndexOf("\r\n"), 2);
+                    return result;
                 }
                 catch
                 {
-                    string editid = "";
-                    return editid;
+                    return "";
                 }
             }
             else
             {
-                string editid = "";
-                return editid;
+                return "";
             }
         }
 
@@ -395,25 +384,25 @@ namespace albeVel
         /// </summary>
         protected  int[] NumbersCount(string str)
         {
-            int[] str1 = new int[2] { 0, 0 }; ;
+            int[] nCounts = new int[2] { 0, 0 };
             string[] strCount = null;
 
             if (str == "")
             {
-                return str1;
+                return nCounts;
             }
             if (str != "")
             {
                 strCount = str.Trim().Split(new char[] { ',', '，' }, StringSplitOptions.RemoveEmptyEntries);
                 int count = strCount.Length;
-                str1[0] = count;
+                nCounts[0] = count;
                 for (int i = 0; i < count; i++)
                 {
-                    if (strCount[i].StartsWith("00")) str1[1] += 1;
+                    if (strCount[i].StartsWith("00")) nCounts[1] += 1;
                 }
             }
-            else str1[0] = 0;
-            return str1;
+            else nCounts[0] = 0;
+            return nCounts;
         }
 
         #region//控件
@@ -498,10 +487,10 @@ namespace albeVel
 
         private void SaveFile(string strBuffPath)
         {
-            using (StreamWriter strphoto = new StreamWriter(strBuffPath, false, Encoding.GetEncoding(936)))
+            using (StreamWriter sw = new StreamWriter(strBuffPath, false, Encoding.GetEncoding(936)))
             {
-                strphoto.Write(editorWriteFax.DocumentText);
-                strphoto.Close();
+                sw.Write(editorWriteFax.DocumentText);
+                sw.Close();
             }
         }
 
@@ -636,25 +625,24 @@ namespace albeVel
                         return;
                     }
 
-                    string UserStrC = "";
-                    // Only .txt, .doc and .wps content is scanned. For other types UserStrC stays
+                    string strContent = "";
+                    // Only .txt, .doc and .wps content is scanned. For other types strContent stays
                     // "", so the filter finds no matches.
                     if (pafileup.ToLower().EndsWith(".txt"))
                     {
                         StreamReader strReader = new StreamReader(pafileup, Encoding.GetEncoding(936), true);
-                        UserStrC = strReader.ReadToEnd();
+                        strContent = strReader.ReadToEnd();
                         strReader.Close();
                     }
                     //Word、Wps
-                    if (pafileup.ToLower().EndsWith(".doc")) UserStrC = HtmlToDoc.WordText(pafileup);
-                    if (pafileup.ToLower().EndsWith(".wps")) UserStrC = HtmlToDoc.WordText(pafileup);
+                    if (pafileup.ToLower().EndsWith(".doc")) strContent = HtmlToDoc.WordText(pafileup);
+                    if (pafileup.ToLower().EndsWith(".wps")) strContent = HtmlToDoc.WordText(pafileup);
 
 
-                    // This local Regex hides the field UserStrP within this block.
-                    Regex UserStrP = new Regex(strIllegal, RegexOptions.IgnorePatternWhitespace);
-                    MatchCollection UserMatchB = UserStrP.Matches(UserStrC);
+                    Regex r = new Regex(strIllegal, RegexOptions.IgnorePatternWhitespace);
+                    MatchCollection ms = r.Matches(strContent);
 
-                    if (UserMatchB.Count > 50)
+                    if (ms.Count > 50)
                     {
                         MessageBox.Show("对不起，您的文件含有太多的非法字段，不能发送！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         textBoxUpload.Text = "";
@@ -664,9 +652,9 @@ namespace albeVel
                     }
 
 
-                    string j = pafileup.ToLower();
+                    string strFile = pafileup.ToLower();
                     //发送的类型
-                    if (j.EndsWith(".txt") || j.EndsWith(".doc") || j.EndsWith(".wps") || j.EndsWith(".rtf"))
+                    if (strFile.EndsWith(".txt") || strFile.EndsWith(".doc") || strFile.EndsWith(".wps") || strFile.EndsWith(".rtf"))
                         UserstrSend_P = "TXT";
                     else UserstrSend_P = "IMG";
 
@@ -674,48 +662,48 @@ namespace albeVel
                     UserstrSend_T = sendtime;
                     UserstrSend_O = sendtime;
 
-                    int i = SendFax(pafileup);
+                    int nResult = SendFax(pafileup);
 
                     //写入(如果没有传真号码的情况下，不能写入)
 
-                    if (i == 2 || i == 3)
+                    if (nResult == 2 || nResult == 3)
                     {
                         string strSendState = "";
-                        if (i == 2) strSendState = "提交成功！";
-                        if (i == 3) strSendState = "提交失败！";
+                        if (nResult == 2) strSendState = "提交成功！";
+                        if (nResult == 3) strSendState = "提交失败！";
 
 
-                        string a = "";
-                        string b = "";
+                        string strNums = "";
+                        string strNames = "";
                         // The log line takes the number and name boxes as typed. For a list it
                         // takes at most the first 6 items, with "等" appended when there are more.
                         if (listBoxINputInfo.Items.Count == 0)
                         {
-                            a = textBoxNum.Text.Trim();
-                            b = textBoxName.Text.Trim();
+                            strNums = textBoxNum.Text.Trim();
+                            strNames = textBoxName.Text.Trim();
                         }
                         else
                         {
-                            string[] strall11 = null; 
+                            string[] itemFields = null; 
                             int maxbcount = 6;
                             if (listBoxINputInfo.Items.Count <= 6)
                                 maxbcount = listBoxINputInfo.Items.Count;
 
                             for (int xi = 0; xi < maxbcount; xi++)
                             {
-                                string itemall = listBoxINputInfo.Items[xi].ToString();
-                                strall11 = itemall.Split(new string[] { "   " }, StringSplitOptions.None);
-                                a = a + strall11[0] + ",";
-                                for (int xj = 1; xj < strall11.Length; xj++)
+                                string item = listBoxINputInfo.Items[xi].ToString();
+                                itemFields = item.Split(new string[] { "   " }, StringSplitOptions.None);
+                                strNums = strNums + itemFields[0] + ",";
+                                for (int xj = 1; xj < itemFields.Length; xj++)
                                 {
-                                    b = b + strall11[xj] + " ";
+                                    strNames = strNames + itemFields[xj] + " ";
                                 }
-                                b +=",";
+                                strNames +=",";
                             }
                             if (listBoxINputInfo.Items.Count > 6)
                             {
-                                a += "等";
-                                b += "等";
+                                strNums += "等";
+                                strNames += "等";
                             }
                         }
 
@@ -727,7 +715,7 @@ namespace albeVel
                         // Log fields are separated by '#': numbers, names, subject, send time,
                         // file name, recipient count, state. A '#' inside a field shifts the
                         // fields that follow it.
-                        string strFAXInfo = a + "#" + b + "#" + UserstrSub + "#" + sendtime + "#" + fname + "#" + FaxNumbers.ToString() + "#" + strSendState + "\r\n";
+                        string strFAXInfo = strNums + "#" + strNames + "#" + UserstrSub + "#" + sendtime + "#" + fname + "#" + FaxNumbers.ToString() + "#" + strSendState + "\r\n";
                         string strpathall = galveLixSetting.strFileFaxPath + WSSetting.strUser + "FaxSend.txt";
                         File.AppendAllText(strpathall, strFAXInfo);
 
@@ -743,7 +731,7 @@ namespace albeVel
                         }
 
 
-                        if (i == 2)
+                        if (nResult == 2)
                         {
                             this.Close();
                         }
@@ -756,8 +744,7 @@ namespace albeVel
                 {
                     //用户撰写
                     Regex r = new Regex(strIllegal, RegexOptions.IgnorePatternWhitespace);
-                    string sss = editorWriteFax.DocumentText;
-                    MatchCollection ms = r.Matches(sss);
+                    MatchCollection ms = r.Matches(editorWriteFax.DocumentText);
 
                     if (ms.Count > 50)
                     {
@@ -768,10 +755,9 @@ namespace albeVel
 
                     // The file name is the send time with ':' and ' ' removed, followed by the
                     // user number, so it is unique per second for each user.
-                    string ttt = sendtime.Replace(":", "");
-                    ttt = ttt.Replace(" ", "");
-                    ttt += WSSetting.strUser;
-                    string fname = ttt;
+                    string fname = sendtime.Replace(":", "");
+                    fname = fname.Replace(" ", "");
+                    fname += WSSetting.strUser;
 
                     pafilerich = galveLixSetting.strFileFaxSendedPath + fname;
 
@@ -796,55 +782,55 @@ namespace albeVel
                     UserstrSend_T = sendtime;
                     UserstrSend_O = sendtime;
 
-                    int i = SendFax(pafilerich);
+                    int nResult = SendFax(pafilerich);
 
                     //写入(如果没有传真号码的情况下，不能写入)
 
-                    if (i == 2 || i == 3)
+                    if (nResult == 2 || nResult == 3)
                     {
                         string strSendState = "";
-                        if (i == 2) strSendState = "提交成功！";
-                        if (i == 3) strSendState = "提交失败！";
+                        if (nResult == 2) strSendState = "提交成功！";
+                        if (nResult == 3) strSendState = "提交失败！";
 
 
-                        string a = "";
-                        string b = "";
+                        string strNums = "";
+                        string strNames = "";
                         if (listBoxINputInfo.Items.Count == 0)
                         {
-                            a = textBoxNum.Text.Trim();
-                            b = textBoxName.Text.Trim();
+                            strNums = textBoxNum.Text.Trim();
+                            strNames = textBoxName.Text.Trim();
                         }
                         else
                         {
-                            string[] strall11 = null; 
+                            string[] itemFields = null; 
                             int maxbcount = 6;
                             if (listBoxINputInfo.Items.Count <= 6)
                                 maxbcount = listBoxINputInfo.Items.Count;
 
                             for (int xi = 0; xi < maxbcount; xi++)
                             {
-                                string itemall = listBoxINputInfo.Items[xi].ToString();
-                                strall11 = itemall.Split(new string[] { "   " }, StringSplitOptions.None);
-                                a = a + strall11[0] + ",";
-                                for (int xj = 1; xj < strall11.Length; xj++)
+                                string item = listBoxINputInfo.Items[xi].ToString();
+                                itemFields = item.Split(new string[] { "   " }, StringSplitOptions.None);
+                                strNums = strNums + itemFields[0] + ",";
+                                for (int xj = 1; xj < itemFields.Length; xj++)
                                 {
-                                    b = b + strall11[xj] + " ";
+                                    strNames = strNames + itemFields[xj] + " ";
                                 }
-                                b += ",";
+                                strNames += ",";
                             }
                             if (listBoxINputInfo.Items.Count > 6)
                             {
-                                a += "等";
-                                b += "等";
+                                strNums += "等";
+                                strNames += "等";
                             }
                         }
 
-                        string strFAXInfo = a + "#" + b + "#" + UserstrSub + "#" + sendtime + "#" + fname + "#" + FaxNumbers.ToString() + "#" + strSendState + "\r\n";
+                        string strFAXInfo = strNums + "#" + strNames + "#" + UserstrSub + "#" + sendtime + "#" + fname + "#" + FaxNumbers.ToString() + "#" + strSendState + "\r\n";
                         string strpathall = galveLixSetting.strFileFaxPath + WSSetting.strUser + "FaxSend.txt";
                         File.AppendAllText(strpathall, strFAXInfo);
                         File.Delete(pafilerich + ".doc");
 
-                        if (i == 2)
+                        if (nResult == 2)
                         {
                             this.Close();
                         }
@@ -981,7 +967,6 @@ namespace albeVel
                 labelNumAlternate.Visible = false;
             }
             strInfo = DIS.strItemInfo;
-            DIS.Dispose();
             textBoxNum.Text = "";
             textBoxName.Text = "";
 
@@ -1013,7 +998,7 @@ namespace albeVel
                     }
                     listBoxINputInfo.EndUpdate();
 
-                    MessageBox.Show("您选择了" + strInfo.Length + "个号码，有" + (int)rep.Length + "组重复号码，成功导入" + (int)listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("您选择了" + strInfo.Length + "个号码，有" + rep.Length + "组重复号码，成功导入" + listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
@@ -1158,10 +1143,10 @@ namespace albeVel
 
                             
                             if(flagnum==0 && strInfoAllresularray.Length!=0) 
-                                MessageBox.Show("检测到" + strInfoAll.Length + "个号码，有" + (int)rep.Length + "组重复号码，成功导入" + (int)listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show("检测到" + strInfoAll.Length + "个号码，有" + rep.Length + "组重复号码，成功导入" + listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             else if(strInfoAllresularray.Length!= 0)
-                                MessageBox.Show("检测到" + strInfoAll.Length + "个号码，有" + (int)rep.Length + "组重复号码，有"+ flagnum.ToString()
-                                + "个号码没有区号码,成功导入" + (int)listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show("检测到" + strInfoAll.Length + "个号码，有" + rep.Length + "组重复号码，有"+ flagnum.ToString()
+                                + "个号码没有区号码,成功导入" + listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             else
                             {
                                 MessageBox.Show("txt文件中含有不合规则的字符，请您检查！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1184,10 +1169,10 @@ namespace albeVel
                             listBoxINputInfo.EndUpdate();
 
                             if (flagnum == 0 && strInfoAllresularray.Length != 0)
-                                MessageBox.Show("检测到" + strInfoAll.Length + "个号码，成功导入" + (int)listBoxINputInfo.Items.Count + "个号码！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show("检测到" + strInfoAll.Length + "个号码，成功导入" + listBoxINputInfo.Items.Count + "个号码！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                            else if (strInfoAllresularray.Length != 0)
                                 MessageBox.Show("检测到" + strInfoAll.Length + "个号码，有" +  flagnum.ToString() 
-                                    + "个号码没有区号，成功导入" + (int)listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    + "个号码没有区号，成功导入" + listBoxINputInfo.Items.Count + "个！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             else
                             {
                                 MessageBox.Show("txt文件中含有不合规则的字符，请您检查！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
