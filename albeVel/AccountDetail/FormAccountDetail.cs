@@ -455,8 +455,8 @@ namespace albeVel.AccountDetail
                 cbQueryType.DataSource = list;
                 cbQueryType.DisplayMember = "时间段";
 
-                string[]QueryPeopleAttri = { "显示全部清单", "显示发送成功清单", "显示占线或无人接听清单", "显示摘机未给信号清单" };
-                comboBoxDisplay.DataSource = QueryPeopleAttri;
+                string[]displayList = { "显示全部清单", "显示发送成功清单", "显示占线或无人接听清单", "显示摘机未给信号清单" };
+                comboBoxDisplay.DataSource = displayList;
                 comboBoxDisplay.DisplayMember = "显示全部清单";
                 cbQueryType.Visible = true;
                 lblQueryType.Text = "查询类型：";
@@ -570,9 +570,8 @@ namespace albeVel.AccountDetail
                 lblFaxMessage.Visible = false;
                 txtFaxMessage.Visible = false;
                 this.txtTotal.Text = "";
-                // The local null table unbinds the grid. The dtable field is not touched.
-                DataTable dtable = null;
-                dataGridView1.DataSource = dtable;
+                // Unbinding the grid leaves the dtable field as it is.
+                dataGridView1.DataSource = null;
             }
             if (cbQueryType.Text == "时间段")
             {
@@ -583,8 +582,7 @@ namespace albeVel.AccountDetail
                 lblFaxMessage.Visible = false;
                 txtFaxMessage.Visible = false;
                 txtTotal.Text = "";
-                DataTable dtable = null;
-                dataGridView1.DataSource = dtable;
+                dataGridView1.DataSource = null;
             }
             if (cbQueryType.Text == "目标号码")
             {
@@ -598,8 +596,7 @@ namespace albeVel.AccountDetail
                 lblFaxMessage.Text = "目标号码：";
                 txtFaxMessage.Text = "";
                 txtTotal.Text = "";
-                DataTable dtable = null;
-                dataGridView1.DataSource = dtable;
+                dataGridView1.DataSource = null;
             }
             if (cbQueryType.Text == "手机号码")
             {
@@ -615,8 +612,7 @@ namespace albeVel.AccountDetail
                 txtFaxMessage.Text = "";
                 txtFaxMessage.Visible = true;
                 txtTotal.Text = "";
-                DataTable dtable = null;
-                dataGridView1.DataSource = dtable;
+                dataGridView1.DataSource = null;
             }
         }
 
@@ -631,7 +627,6 @@ namespace albeVel.AccountDetail
             }
             string strWSAgent = WSSetting.strWSAgent;
             string appNumber = WSSetting.strUser;
-            string faxNumber = txtFaxMessage.Text.Trim();//传真号码
             int index;
             // A user name containing '-' is sent with 20, otherwise with 10. The same rule is
             // repeated before every service call in this form.
@@ -679,10 +674,9 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            string strSrcConn = strConn;
-
+            
             //分割字符串
-            string[] res = strSrcConn.Split('#');
+            string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
@@ -728,20 +722,20 @@ namespace albeVel.AccountDetail
                         // The number filter compares against the trimmed text box, so a target
                         // number typed with extra inner spaces or a different prefix matches no
                         // row.
-                        if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                        if (str[3] == txtFaxMessage.Text.Trim())
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
-                            dr["目标号码"] = str[3].ToString();
+                            dr["页数"] = str[2];
+                            dr["目标号码"] = str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
                             // The grid shows the fee rounded to two places, but the total adds the
                             // unrounded value. For fees of 0.125 and 0.125 the rows show 0.13 each
                             // and the total shows 0.25.
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }
@@ -751,19 +745,19 @@ namespace albeVel.AccountDetail
                     {
                         DataRow dr = dt.NewRow();
                         string[] str = res[i].Split(',');
-                        if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                        if (str[3] == txtFaxMessage.Text.Trim())
                         {
                             if (str[7] == "发送成功")
                             {
                                 dr["时长(秒)"] = str[1];
-                                dr["页数"] = str[2].ToString();
-                                dr["目标号码"] = str[3].ToString();
+                                dr["页数"] = str[2];
+                                dr["目标号码"] = str[3];
                                 dr["开始时间"] = str[4];
                                 dr["结束时间"] = str[5];
-                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                                 dr["状态"] = str[7];
                                 dt.Rows.Add(dr);
-                                faxComsume += decimal.Parse(str[6].ToString());
+                                faxComsume += decimal.Parse(str[6]);
                             }
                         }
                     }
@@ -774,19 +768,19 @@ namespace albeVel.AccountDetail
                     {
                         DataRow dr = dt.NewRow();
                         string[] str = res[i].Split(',');
-                        if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                        if (str[3] == txtFaxMessage.Text.Trim())
                         {
                             if (str[7] == "占线或无人接听")
                             {
                                 dr["时长(秒)"] = str[1];
-                                dr["页数"] = str[2].ToString();
-                                dr["目标号码"] = str[3].ToString();
+                                dr["页数"] = str[2];
+                                dr["目标号码"] = str[3];
                                 dr["开始时间"] = str[4];
                                 dr["结束时间"] = str[5];
-                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                                 dr["状态"] = str[7];
                                 dt.Rows.Add(dr);
-                                faxComsume += decimal.Parse(str[6].ToString());
+                                faxComsume += decimal.Parse(str[6]);
                             }
                         }
                     }
@@ -797,19 +791,19 @@ namespace albeVel.AccountDetail
                     {
                         DataRow dr = dt.NewRow();
                         string[] str = res[i].Split(',');
-                        if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                        if (str[3] == txtFaxMessage.Text.Trim())
                         {
                             if (str[7] == "摘机未给信号")
                             {
                                 dr["时长(秒)"] = str[1];
-                                dr["页数"] = str[2].ToString();
-                                dr["目标号码"] = str[3].ToString();
+                                dr["页数"] = str[2];
+                                dr["目标号码"] = str[3];
                                 dr["开始时间"] = str[4];
                                 dr["结束时间"] = str[5];
-                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                                 dr["状态"] = str[7];
                                 dt.Rows.Add(dr);
-                                faxComsume += decimal.Parse(str[6].ToString());
+                                faxComsume += decimal.Parse(str[6]);
                             }
                         }
                     }
@@ -867,10 +861,9 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            string strSrcConn = strConn;
-
+            
             //分割字符串
-            string[] res = strSrcConn.Split('#');
+            string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
@@ -906,14 +899,14 @@ namespace albeVel.AccountDetail
                         DataRow dr = dt.NewRow();
                         string[] str = res[i].Split(',');
                         dr["时长(秒)"] = str[1];
-                        dr["页数"] = str[2].ToString();
-                        dr["目标号码"] = str[3].ToString();
+                        dr["页数"] = str[2];
+                        dr["目标号码"] = str[3];
                         dr["开始时间"] = str[4];
                         dr["结束时间"] = str[5];
-                        dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                        dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                         dr["状态"] = str[7];
                         dt.Rows.Add(dr);
-                        faxComsume += decimal.Parse(str[6].ToString());
+                        faxComsume += decimal.Parse(str[6]);
                     }
                 }
                 else if (display == 1)
@@ -925,14 +918,14 @@ namespace albeVel.AccountDetail
                         if (str[7] == "发送成功")
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
-                            dr["目标号码"] = str[3].ToString();
+                            dr["页数"] = str[2];
+                            dr["目标号码"] = str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }
@@ -945,14 +938,14 @@ namespace albeVel.AccountDetail
                         if (str[7] == "占线或无人接听")
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
-                            dr["目标号码"] = str[3].ToString();
+                            dr["页数"] = str[2];
+                            dr["目标号码"] = str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }
@@ -965,14 +958,14 @@ namespace albeVel.AccountDetail
                         if (str[7] == "摘机未给信号")
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
-                            dr["目标号码"] = str[3].ToString();
+                            dr["页数"] = str[2];
+                            dr["目标号码"] = str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }               
@@ -992,7 +985,6 @@ namespace albeVel.AccountDetail
             }
             string strWSAgent = WSSetting.strWSAgent;
             string appNumber = WSSetting.strUser;
-            string faxNumber = txtFaxMessage.Text.Trim();//传真号码
             int index;
             if (appNumber.Contains("-"))
                 index = 20;
@@ -1031,10 +1023,9 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            string strSrcConn = strConn;
-
+            
             //分割字符串
-            string[] res = strSrcConn.Split('#');
+            string[] res = strConn.Split('#');
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
             dc = new DataColumn("目标号码", Type.GetType("System.String"));
@@ -1067,20 +1058,20 @@ namespace albeVel.AccountDetail
                     {
                         DataRow dr = dt.NewRow();
                         string[] str = res[i].Split(',');
-                        if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                        if (str[3] == txtFaxMessage.Text.Trim())
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
+                            dr["页数"] = str[2];
                             // The leading apostrophe keeps the number stored as text, so the
                             // export keeps its leading zeros. The grid variants without the
                             // apostrophe must stay separate from these export variants.
-                            dr["目标号码"] = "'" + str[3].ToString();
+                            dr["目标号码"] = "'" + str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }
@@ -1095,17 +1086,17 @@ namespace albeVel.AccountDetail
                         // rows.
                         if (str[7] == "发送成功")
                         {
-                            if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                            if (str[3] == txtFaxMessage.Text.Trim())
                             {
                                 dr["时长(秒)"] = str[1];
-                                dr["页数"] = str[2].ToString();
-                                dr["目标号码"] = "'" + str[3].ToString();
+                                dr["页数"] = str[2];
+                                dr["目标号码"] = "'" + str[3];
                                 dr["开始时间"] = str[4];
                                 dr["结束时间"] = str[5];
-                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                                 dr["状态"] = str[7];
                                 dt.Rows.Add(dr);
-                                faxComsume += decimal.Parse(str[6].ToString());
+                                faxComsume += decimal.Parse(str[6]);
                             }
                         }
                     }
@@ -1118,17 +1109,17 @@ namespace albeVel.AccountDetail
                         string[] str = res[i].Split(',');
                         if (str[7] == "占线或无人接听")
                         {
-                            if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                            if (str[3] == txtFaxMessage.Text.Trim())
                             {
                                 dr["时长(秒)"] = str[1];
-                                dr["页数"] = str[2].ToString();
-                                dr["目标号码"] = "'" + str[3].ToString();
+                                dr["页数"] = str[2];
+                                dr["目标号码"] = "'" + str[3];
                                 dr["开始时间"] = str[4];
                                 dr["结束时间"] = str[5];
-                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                                 dr["状态"] = str[7];
                                 dt.Rows.Add(dr);
-                                faxComsume += decimal.Parse(str[6].ToString());
+                                faxComsume += decimal.Parse(str[6]);
                             }
                         }
                     }
@@ -1141,17 +1132,17 @@ namespace albeVel.AccountDetail
                         string[] str = res[i].Split(',');
                         if (str[7] == "摘机未给信号")
                         {
-                            if (str[3].ToString() == txtFaxMessage.Text.Trim())
+                            if (str[3] == txtFaxMessage.Text.Trim())
                             {
                                 dr["时长(秒)"] = str[1];
-                                dr["页数"] = str[2].ToString();
-                                dr["目标号码"] = "'" + str[3].ToString();
+                                dr["页数"] = str[2];
+                                dr["目标号码"] = "'" + str[3];
                                 dr["开始时间"] = str[4];
                                 dr["结束时间"] = str[5];
-                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                                dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                                 dr["状态"] = str[7];
                                 dt.Rows.Add(dr);
-                                faxComsume += decimal.Parse(str[6].ToString());
+                                faxComsume += decimal.Parse(str[6]);
                             }
                         }
                     }
@@ -1205,10 +1196,9 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            string strSrcConn = strConn;
-
+            
             //分割字符串
-            string[] res = strSrcConn.Split('#');
+            string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
@@ -1245,14 +1235,14 @@ namespace albeVel.AccountDetail
                         DataRow dr = dt.NewRow();
                         string[] str = res[i].Split(',');
                         dr["时长(秒)"] = str[1];
-                        dr["页数"] = str[2].ToString();
-                        dr["目标号码"] = "'" + str[3].ToString();
+                        dr["页数"] = str[2];
+                        dr["目标号码"] = "'" + str[3];
                         dr["开始时间"] = str[4];
                         dr["结束时间"] = str[5];
-                        dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                        dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                         dr["状态"] = str[7];
                         dt.Rows.Add(dr);
-                        faxComsume += decimal.Parse(str[6].ToString());
+                        faxComsume += decimal.Parse(str[6]);
                     }
                 }
                 else if (display == 1)
@@ -1264,14 +1254,14 @@ namespace albeVel.AccountDetail
                         if (str[7] == "发送成功")
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
-                            dr["目标号码"] = "'" + str[3].ToString();
+                            dr["页数"] = str[2];
+                            dr["目标号码"] = "'" + str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }
@@ -1284,14 +1274,14 @@ namespace albeVel.AccountDetail
                         if (str[7] == "占线或无人接听")
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
-                            dr["目标号码"] = "'" + str[3].ToString();
+                            dr["页数"] = str[2];
+                            dr["目标号码"] = "'" + str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }
@@ -1304,14 +1294,14 @@ namespace albeVel.AccountDetail
                         if (str[7] == "摘机未给信号")
                         {
                             dr["时长(秒)"] = str[1];
-                            dr["页数"] = str[2].ToString();
-                            dr["目标号码"] = "'" + str[3].ToString();
+                            dr["页数"] = str[2];
+                            dr["目标号码"] = "'" + str[3];
                             dr["开始时间"] = str[4];
                             dr["结束时间"] = str[5];
-                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6].ToString()), 2);
+                            dr["费用(元)"] = decimal.Round(decimal.Parse(str[6]), 2);
                             dr["状态"] = str[7];
                             dt.Rows.Add(dr);
-                            faxComsume += decimal.Parse(str[6].ToString());
+                            faxComsume += decimal.Parse(str[6]);
                         }
                     }
                 }
@@ -1375,10 +1365,9 @@ namespace albeVel.AccountDetail
                 strConn = strConn + strTemp + "#";
             }
 
-            string srcSrcConn = strConn;
-
+            
             //分割字符串
-            string[] res = srcSrcConn.Split('#');
+            string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
@@ -1404,14 +1393,14 @@ namespace albeVel.AccountDetail
                     if (Array.IndexOf(txtFaxMessage.Text.Trim().Split(','), str[1]) >= 0)
                     {
                         dr["手机号码"] = str[1];
-                        dr["费用(元)"] = decimal.Round(decimal.Parse(str[2].ToString()), 2);
+                        dr["费用(元)"] = decimal.Round(decimal.Parse(str[2]), 2);
                         dr["时间"] = str[3];
                         dr["短信内容"] = str[4];
                         dt.Rows.Add(dr);
                         // isSeleted is cleared at the start of each number query and set once a
                         // row matches.
                         isSeleted = true;
-                        messageTotal += decimal.Parse(str[2].ToString());
+                        messageTotal += decimal.Parse(str[2]);
                     }
                 }
                 dtable = dt;
@@ -1457,9 +1446,8 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }
-            string srcSrcConn = strConn;
-
-            string[] res = srcSrcConn.Split('#');
+            
+            string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
@@ -1478,11 +1466,11 @@ namespace albeVel.AccountDetail
                     DataRow dr = dt.NewRow();
                     string[] str = res[i].Split(',');
                     dr["手机号码"] = str[1];
-                    dr["费用(元)"] = decimal.Round(decimal.Parse(str[2].ToString()), 2);
+                    dr["费用(元)"] = decimal.Round(decimal.Parse(str[2]), 2);
                     dr["时间"] = str[3];
                     dr["短信内容"] = str[4];
                     dt.Rows.Add(dr);
-                    messageTotal += decimal.Parse(str[2].ToString().ToString());
+                    messageTotal += decimal.Parse(str[2]);
                 }
                 dtable = dt;
             }
@@ -1563,12 +1551,12 @@ namespace albeVel.AccountDetail
                     // The first field carries one leading character before the fax number, and
                     // Substring drops it. An empty first field would throw.
                     dr["传真号码"] = str[0].Substring(1,str[0].Length-1);
-                    dr["充值金额"] = decimal.Round(decimal.Parse(str[1].ToString()), 2);
+                    dr["充值金额"] = decimal.Round(decimal.Parse(str[1]), 2);
                     dr["充值时间"] = str[2];
                     dr["充值卡号"] = str[3];
                     // Rows are added in reply order; no sorting is applied.
                     dt.Rows.Add(dr);
-                    charge += decimal.Parse(str[1].ToString());
+                    charge += decimal.Parse(str[1]);
                 }
             }
             else if (xmlElem.InnerText == "0传真号码错误")
@@ -1626,8 +1614,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            string strSrcConn = strConn;
-            string[] res = strSrcConn.Split('#');
+                        string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
@@ -1648,7 +1635,7 @@ namespace albeVel.AccountDetail
                     // In a monthly-charge record, index 1 is the fax number, 2 the fee and 3 the
                     // time.
                     dr["传真号码"] = str[1];
-                    dr["费用(元)"] = decimal.Round(decimal.Parse(str[2].ToString()), 2);
+                    dr["费用(元)"] = decimal.Round(decimal.Parse(str[2]), 2);
                     dr["时间"] = str[3];
                     dt.Rows.Add(dr);
                     monthCharge += decimal.Parse(str[2]);
@@ -1718,13 +1705,12 @@ namespace albeVel.AccountDetail
             }
             else if (Info.resultCode == 1)
             {
-                string temp = Info.Info;
                 // Info holds balance, opening time, end time and a state flag, separated by
                 // commas. Only the flag "0" means in service; any other value means suspended.
-                string[] str = temp.Split(',');
+                string[] str = Info.Info.Split(',');
                 DataRow dr = dt.NewRow();
                 dr["传真号码"] = appNumber;
-                dr["账户余额"] = decimal.Round(decimal.Parse(str[0].ToString()), 2);
+                dr["账户余额"] = decimal.Round(decimal.Parse(str[0]), 2);
                 dr["开通时间"] = str[1];
                 dr["结束时间"] = str[2];
                 // Any flag other than "0", including an empty one, is shown as suspended.
@@ -1786,14 +1772,13 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            string strSrcConn = strConn;
-            Array array1 = null;
+                        Array array1 = null;
             object results1 = null;
             XmlElement xmlElem1 = null;
             string strConn1 = "#";
 
             //分割字符串
-            string[] res = strSrcConn.Split('#');
+            string[] res = strConn.Split('#');
             //短信金额查询
             try
             {
@@ -1821,10 +1806,9 @@ namespace albeVel.AccountDetail
                 strConn1 = strConn1 + strTemp1 + "#";
             }
 
-            string srcSrcConn1 = strConn1;
-
+            
             //分割字符串
-            string[] res1 = srcSrcConn1.Split('#');
+            string[] res1 = strConn1.Split('#');
 
             if (res[1] != "0没有查询结果" && res1[1] != "0没有短信查询结果")
             {
@@ -1944,10 +1928,9 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            string strSrcConn = strConn;
-
+            
             //分割字符串
-            string[] res = strSrcConn.Split('#');
+            string[] res = strConn.Split('#');
             if (res[1] != "0没有查询结果" && res[1] != "0传真号码错误")
             {
                 for (int i = 1; i <= len - 6 + 1; i++)
@@ -1986,8 +1969,7 @@ namespace albeVel.AccountDetail
             }
             else if (Info.resultCode == 1)
             {
-                string temp = Info.Info;
-                string[] str = temp.Split(',');
+                string[] str = Info.Info.Split(',');
                 accountMoney = decimal.Parse(str[0]);
             }
 
@@ -2005,11 +1987,9 @@ namespace albeVel.AccountDetail
             //将数据集添加到统计表中
             DataRow dr = dt.NewRow();
             dr["传真号码"] = appNumber;
-            // The round trip through ToString and Parse keeps the value unchanged; rounding to two
-            // places is the only effect.
-            dr["月租扣费"] = decimal.Round(decimal.Parse(monthCharge.ToString()), 2);
-            dr["消费金额"] = decimal.Round(decimal.Parse(consumeMoney.ToString()), 2);
-            dr["账户余额"] = decimal.Round(decimal.Parse(accountMoney.ToString()), 2);
+            dr["月租扣费"] = decimal.Round(monthCharge, 2);
+            dr["消费金额"] = decimal.Round(consumeMoney, 2);
+            dr["账户余额"] = decimal.Round(accountMoney, 2);
             dt.Rows.Add(dr);
             dtable = dt;  
                
