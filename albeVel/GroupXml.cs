@@ -95,11 +95,10 @@ namespace albeVel
         /// <returns>失败则为null</returns>
         public static string[] myParseGroupXml(string Path)
         {
-            int iNumGroups = myNumGroupsXml(Path);
-            int NumGroups = iNumGroups;
+            int NumGroups = myNumGroupsXml(Path);
             // Both an unreadable file and a file with no groups give null, so callers cannot tell
             // the two apart.
-            if (iNumGroups == -1 || NumGroups == 0)
+            if (NumGroups == -1 || NumGroups == 0)
             {
                 return null;
             }

@@ -100,8 +100,7 @@ namespace albeVel.EmailInvoke
 				
 				myNewItemElement = myDoc.CreateElement(strItem);
 
-				int i=0;
-				for(;i<strAppend.Length;i++)
+				for(int i=0;i<strAppend.Length;i++)
 				{
 					myItemNodes[i] = myDoc.CreateElement(strItemNodes[i]);
 					myItemNodes[i].InnerText = strAppend[i];
@@ -118,7 +117,7 @@ namespace albeVel.EmailInvoke
 		}
 
 		//往某个邮箱里追加一个元素(条目），指定EmailIndex
-		public static bool AppendItemAccordIndex(string strPath, int strEmailIndex, string[] strAppend)
+		public static bool AppendItemAccordIndex(string strPath, int nEmailIndex, string[] strAppend)
 		{
 			if(strAppend.Length != nItemNodes) return false;
 			XmlDocument myDoc=new XmlDocument();
@@ -132,15 +131,13 @@ namespace albeVel.EmailInvoke
 				
 				myNewItemElement = myDoc.CreateElement(strItem);
 
-				int i=0;
-				for(;i<strAppend.Length;i++)
+				for(int i=0;i<strAppend.Length;i++)
 				{
 					myItemNodes[i] = myDoc.CreateElement(strItemNodes[i]);
 					myItemNodes[i].InnerText = strAppend[i];
 					myNewItemElement.AppendChild(myItemNodes[i]);
 				}
 				
-				int nEmailIndex = strEmailIndex;
 				if(nEmailIndex == -1) return false;
 				myEmailRootNode.ChildNodes[nEmailIndex].AppendChild(myNewItemElement);
 				myDoc.Save(strPath);
@@ -153,8 +150,7 @@ namespace albeVel.EmailInvoke
 		public static bool DeleteWithIndex(string strPath, string strEmail, int indexDel)
 		{
 			int nNumItems = NumItems(strPath, strEmail);
-			int nEmails = nNumItems;
-			if(nNumItems == -1 || nEmails == 0 || indexDel < 0 || indexDel > nEmails-1 )
+			if(nNumItems == -1 || nNumItems == 0 || indexDel < 0 || indexDel > nNumItems-1 )
 			{
 				return false;
 			}
@@ -179,8 +175,7 @@ namespace albeVel.EmailInvoke
 		public static bool ModifyWithIndex(string strPath, string strEmail, int indexModify, string[] strModify)
 		{	
 			int nNumItems = NumItems(strPath, strEmail);
-			int nEmails = nNumItems;
-			if(nNumItems == -1 || nEmails == 0 || indexModify < 0 || indexModify > nEmails-1 )
+			if(nNumItems == -1 || nNumItems == 0 || indexModify < 0 || indexModify > nNumItems-1 )
 			{
 				return false;
 			}
@@ -354,7 +349,7 @@ namespace albeVel.EmailInvoke
 		}
 
 		//该方法在已经删除节点后使用；strItem的内容按0， 1，2, 3,4， 5的顺序排列
-		public static int MatchItemListView(string strPath, int strEmailIndex, string[] strItem)
+		public static int MatchItemListView(string strPath, int nEmailIndex, string[] strItem)
 		{
 			int[] nItemIndex = new int[]{cSend, cSub, cDate, cSize, cRecv, cAtt};//这里没有比较已读cRead
 			if(nItemIndex.Length != strItem.Length) return -1;
@@ -364,7 +359,7 @@ namespace albeVel.EmailInvoke
 				XmlDocument myDoc=new XmlDocument();
 				myDoc.Load(strPath);
 				XmlNode myEmailRootNode = myDoc.DocumentElement;
-				XmlNodeList myItemNodes = myEmailRootNode.ChildNodes[strEmailIndex].ChildNodes;			
+				XmlNodeList myItemNodes = myEmailRootNode.ChildNodes[nEmailIndex].ChildNodes;			
 				for(int i=0;i<myItemNodes.Count;i++)
 				{
 					bool bMatched = true;

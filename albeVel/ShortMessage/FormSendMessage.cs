@@ -22,7 +22,7 @@ namespace albeVel.ShortMessage
         private System.Windows.Forms.TextBox textBoxNumber;
         private System.Windows.Forms.Button btnwx;
         private System.Windows.Forms.Button btncy;
-        private System.Windows.Forms.Button h;
+        private System.Windows.Forms.Button btntp;
         private System.Windows.Forms.Button btnbs;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Button btnts;
@@ -68,17 +68,16 @@ namespace albeVel.ShortMessage
                 // The trailing comma makes Split always yield one extra empty element, which the
                 // loop below skips by stopping at Length - 1. For example, "a,b" becomes "a,b,"
                 // and splits to three elements, so two recipients are built.
-                string strInfo = textBoxNumber.Text.Trim()+",";
-                string strFormatInfo = strInfo;
+                string strFormatInfo = textBoxNumber.Text.Trim()+",";
                 string[] strLegalDataFun;
-                string[] name = strFormatInfo.Split(',');
-                strLegalDataFun = new string[name.Length - 1];
+                string[] strNumbers = strFormatInfo.Split(',');
+                strLegalDataFun = new string[strNumbers.Length - 1];
 
-                for (int i = 0; i < name.Length - 1; i++)
+                for (int i = 0; i < strNumbers.Length - 1; i++)
                 {
                     // Each recipient is passed on as the text "sms," followed by the number as
                     // typed.
-                    strLegalDataFun[i] = "sms," + name[i];
+                    strLegalDataFun[i] = "sms," + strNumbers[i];
                 }
                 
                 Message  message = new Message();
@@ -342,16 +341,14 @@ namespace albeVel.ShortMessage
                     sr.Close();
             }
             
-            string strRtnSelectedData;
-            strRtnSelectedData=this.ResumeNumberString(queueIllegalData, queueLegalData);
-            return strRtnSelectedData;
+            return this.ResumeNumberString(queueIllegalData, queueLegalData);
         }
         #endregion
         #region 按行导入手机号码
         
         protected string SplitFileByTab(string strPath)
         {
-            string[] tinFile = null;
+            string[] strLines = null;
             if(!File.Exists(strPath))
             {
                 MessageBox.Show(this,"没有找到该文件,该路径下文件不存在","信息提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -365,21 +362,21 @@ namespace albeVel.ShortMessage
             try
             {
                 sr=new StreamReader(strPath);
-                string tins = sr.ReadToEnd();
+                string strText = sr.ReadToEnd();
                 
                 // Only CRLF separates lines. A file using bare LF stays one line and fails the
                 // pattern.
-                tinFile= tins.Split(new string[]{"\r\n"},StringSplitOptions.RemoveEmptyEntries);
+                strLines= strText.Split(new string[]{"\r\n"},StringSplitOptions.RemoveEmptyEntries);
                
                 // A line may hold several 11-digit numbers separated by tabs. It is tested after
                 // trimming, and each of its numbers is queued on its own.
                 string srtRegex = "^[0-9]{11,11}(\\t[0-9]{11,11})*$";
                 Regex reg = new Regex(srtRegex);
-                for(int i=0;i<tinFile.Length;i++)
+                for(int i=0;i<strLines.Length;i++)
                 {
-                    if(reg.IsMatch(tinFile[i].Trim()))  // 短信的收信人
+                    if(reg.IsMatch(strLines[i].Trim()))  // 短信的收信人
                     {
-                        foreach(string strNum in tinFile[i].Trim().Split('\t'))
+                        foreach(string strNum in strLines[i].Trim().Split('\t'))
                             queueLegalData.Enqueue(strNum);
                     }
                     else
@@ -399,9 +396,7 @@ namespace albeVel.ShortMessage
                 if(sr!=null)
                     sr.Close();
             }
-            String strRtnSelectedData;
-            strRtnSelectedData=this.ResumeNumberString(queueIllegalData,queueLegalData);
-            return strRtnSelectedData;
+            return this.ResumeNumberString(queueIllegalData,queueLegalData);
         }
         #endregion
 
@@ -421,7 +416,7 @@ namespace albeVel.ShortMessage
             {
                 for(int i=0;i<count;i++)
                 {
-                    strIllegalLine=strIllegalLine+""+((int)queueIllegal.Dequeue()+1)+",";                    
+                    strIllegalLine=strIllegalLine+((int)queueIllegal.Dequeue()+1)+",";                    
                 }
             }
             
@@ -488,7 +483,7 @@ namespace albeVel.ShortMessage
             this.textBoxNumber = new System.Windows.Forms.TextBox();
             this.btnwx = new System.Windows.Forms.Button();
             this.btncy = new System.Windows.Forms.Button();
-            this.h = new System.Windows.Forms.Button();
+            this.btntp = new System.Windows.Forms.Button();
             this.btnbs = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.btnts = new System.Windows.Forms.Button();
@@ -579,22 +574,22 @@ namespace albeVel.ShortMessage
             this.btncy.Click += new System.EventHandler(this.btncy_Click);
             this.btncy.MouseEnter += new System.EventHandler(this.Button_MouseEnter);
             // 
-            // h
+            // btntp
             // 
-            this.h.BackColor = System.Drawing.Color.Transparent;
-            this.h.FlatAppearance.BorderSize = 0;
-            this.h.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.h.ForeColor = System.Drawing.Color.Transparent;
-            this.h.Image = ((System.Drawing.Image)(resources.GetObject("h.Image")));
-            this.h.Location = new System.Drawing.Point(75, 72);
-            this.h.Name = "h";
-            this.h.Size = new System.Drawing.Size(20, 20);
-            this.h.TabIndex = 32;
-            this.toolTip1.SetToolTip(this.h, "单翘一边眉;-)");
-            this.h.UseVisualStyleBackColor = false;
-            this.h.MouseLeave += new System.EventHandler(this.Button_MouseLeave);
-            this.h.Click += new System.EventHandler(this.btntp_Click);
-            this.h.MouseEnter += new System.EventHandler(this.Button_MouseEnter);
+            this.btntp.BackColor = System.Drawing.Color.Transparent;
+            this.btntp.FlatAppearance.BorderSize = 0;
+            this.btntp.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btntp.ForeColor = System.Drawing.Color.Transparent;
+            this.btntp.Image = ((System.Drawing.Image)(resources.GetObject("btntp.Image")));
+            this.btntp.Location = new System.Drawing.Point(75, 72);
+            this.btntp.Name = "btntp";
+            this.btntp.Size = new System.Drawing.Size(20, 20);
+            this.btntp.TabIndex = 32;
+            this.toolTip1.SetToolTip(this.btntp, "单翘一边眉;-)");
+            this.btntp.UseVisualStyleBackColor = false;
+            this.btntp.MouseLeave += new System.EventHandler(this.Button_MouseLeave);
+            this.btntp.Click += new System.EventHandler(this.btntp_Click);
+            this.btntp.MouseEnter += new System.EventHandler(this.Button_MouseEnter);
             // 
             // btnbs
             // 
@@ -761,7 +756,7 @@ namespace albeVel.ShortMessage
             this.Controls.Add(this.btnbz);
             this.Controls.Add(this.btnts);
             this.Controls.Add(this.btnbs);
-            this.Controls.Add(this.h);
+            this.Controls.Add(this.btntp);
             this.Controls.Add(this.btncy);
             this.Controls.Add(this.btnwx);
             this.Controls.Add(this.textBoxNumber);
