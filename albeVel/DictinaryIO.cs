@@ -136,8 +136,7 @@ namespace albeVel
 					return null;
 				FileStream fs = new FileStream(strSrcDictionaryPath,FileMode.Open,FileAccess.Read);
 				sr = new StreamReader(fs,Encoding.GetEncoding("gb2312"));
-				string strline = sr.ReadLine().Trim();
-				strLine = strline.Split(new char[] {cSpliter});
+				strLine = sr.ReadLine().Trim().Split(new char[] {cSpliter});
 				if (strLine.Length < 3)
 				{
 					sr.Close();
@@ -243,7 +242,7 @@ namespace albeVel
         public static bool DictionaryInputCheck(string[] strSrc, System.Collections.Hashtable hsTrans)
 		{
 			//没有填入fax号码,email地址，联系人至少有一个是空的
-			bool bHaveFullName = false;;
+			bool bHaveFullName = false;
 			bool bHaveEmail = false;
 			bool bHaveFax = false;
 			// A row with fewer than 7 columns is rejected before any key is used to index it.
@@ -259,11 +258,11 @@ namespace albeVel
 				if((int)de.Value == 0 && strSrc[(int)de.Key] != "")
 					bHaveFullName = true;
 				if ((int)de.Value == 4 && strSrc[(int)de.Key] != "")
-					bHaveEmail = true;
-				if ((int)de.Value == 6 && strSrc[(int)de.Key] != "")
 					bHaveFax = true;
+				if ((int)de.Value == 6 && strSrc[(int)de.Key] != "")
+					bHaveEmail = true;
 			}
-			if(bHaveFullName && bHaveEmail!= false && bHaveFax)
+			if(bHaveFullName && bHaveFax && bHaveEmail)
 				return true;
 			else 
 				return false;

@@ -149,8 +149,6 @@ namespace albeVel.User
 
 		private void KillProcess(string processName)//关闭进程
 		{
-			System.Diagnostics.Process instance=new System.Diagnostics.Process();
-		
 			System.Diagnostics.Process current=System.Diagnostics.Process.GetCurrentProcess();
 			try
 			{
@@ -312,8 +310,6 @@ namespace albeVel.User
 
 		private void Login_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			int w=this.Width; 
-			int h=this.Height; 
 			Rectangle m=new Rectangle(5,   5,   this.Width-12,   this.Height-13); 
 			System.Drawing.Drawing2D.GraphicsPath m_path=GetRoundedRectPath(m,this.Width/25); 
 			System.Drawing.Region oldRegion=this.Region;

@@ -128,14 +128,13 @@ namespace albeVel.User
             // This call also creates the file if it is missing, so the Load below has a document
             // to open.
             if (MatchUserHistory(strPath,strUser) != -1 ) return true;
-            string strTempVal = "User";
             try
             {
                 
                 XmlDocument xDoc = new XmlDocument();
                 xDoc.Load(strPath);
                 XmlNode xRoot = xDoc.DocumentElement;
-                XmlElement xNew = xDoc.CreateElement(strTempVal);
+                XmlElement xNew = xDoc.CreateElement(strNodeName);
                 xNew.InnerText = strUser;
                 xRoot.AppendChild(xNew);
                 xDoc.Save(strPath);

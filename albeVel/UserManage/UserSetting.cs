@@ -231,9 +231,8 @@ internal class UserSetting
     public static bool DeleteWithRealIndex(string strPath,int indexReal)
     {
         int count = NumItemsAll(strPath);
-        int itemsCount = count;
         // indexReal is a 0-based position in the whole file, not per user.
-        if( count == -1 || itemsCount == 0 || indexReal < 0 || indexReal > itemsCount-1 )
+        if( count == -1 || count == 0 || indexReal < 0 || indexReal > count-1 )
         {
             return false;
         }
