@@ -21,9 +21,9 @@ namespace ReportLibrary
 		private System.Drawing.Brush _TitleFontColor = Brushes.Black;
 		private System.Drawing.Brush _HeaderFontColor = Brushes.Black;
 		private System.Drawing.Brush _HeaderBackgroundColor = Brushes.White;
-		private System.Drawing.Font _TitleFont = new Font("Arial", (float) 12, FontStyle.Bold);
-		private System.Drawing.Font _HeaderFont = new Font("Arial", (float) 9, FontStyle.Bold);
-		private System.Drawing.Font _BodyFont = new Font("Arial", (float) 8);
+		private System.Drawing.Font _TitleFont = new Font("Arial", 12F, FontStyle.Bold);
+		private System.Drawing.Font _HeaderFont = new Font("Arial", 9F, FontStyle.Bold);
+		private System.Drawing.Font _BodyFont = new Font("Arial", 8F);
 		private bool _HideGrid = true;
 		private bool _HasTitle = false;
 		private bool _ReportTitleFirstPageOnly = true;
@@ -324,7 +324,7 @@ namespace ReportLibrary
 		/// example, heights 13.1 and 26.2 give 28.2, and the caller rounds that to 28. Any
 		/// exception while measuring falls back to defaultValue + 2.
 		/// </summary>
-		private float GetRowHeight(object[] sArray, Font fntReportBodyFont, int colWidth, int defaultValue, PrintPageEventArgs e)
+		private float GetRowHeight(object[] sArray, Font font, int colWidth, int defaultValue, PrintPageEventArgs e)
 		{
 			int iCount = 0;
 			float fHighRowHeight = 0;
@@ -333,8 +333,8 @@ namespace ReportLibrary
 			{
 				while(iCount <= sArray.GetUpperBound(0))
 				{					
-					fCurRowHeight = e.Graphics.MeasureString(sArray[iCount].ToString(),fntReportBodyFont,colWidth).Height;
-					fHighRowHeight = (float) Math.Max(fHighRowHeight, fCurRowHeight);
+					fCurRowHeight = e.Graphics.MeasureString(sArray[iCount].ToString(),font,colWidth).Height;
+					fHighRowHeight = Math.Max(fHighRowHeight, fCurRowHeight);
 					iCount++;	
 				}
 			}
@@ -370,7 +370,7 @@ namespace ReportLibrary
 
 				// Integer division, so the remainder is lost. For example, a width of 700 over 6
 				// columns gives 116 per column, leaving 4 px unused on the right.
-				int colWidth = Convert.ToInt32(iTableWidth / columnCount);
+				int colWidth = iTableWidth / columnCount;
 				Pen myPen = new Pen(Color.Black);
 
 				// Room for the header cells, every data cell and the footer cells. For example, 3
@@ -557,7 +557,7 @@ namespace ReportLibrary
 				ReportPrintDocument.DefaultPageSettings.Landscape = IsLandscape;
 				// The page number is centred horizontally on half the page width, 30 px below the
 				// bottom margin.
-				e.Graphics.DrawString(PageCount.ToString(), fntReportHeaderFont, brReportHeaderFontColor, Convert.ToInt32(Math.Round(Convert.ToDouble(e.PageBounds.Width/2))), e.MarginBounds.Bottom + 30);
+				e.Graphics.DrawString(PageCount.ToString(), fntReportHeaderFont, brReportHeaderFontColor, e.PageBounds.Width/2, e.MarginBounds.Bottom + 30);
 				
 				// Page numbering restarts at 1 for the next print run, and the title height that
 				// later pages set to 0 is restored.
