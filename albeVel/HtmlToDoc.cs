@@ -54,13 +54,13 @@ namespace albeVel
             {
                 // Closing without saving leaves the source file unchanged. This finally block also
                 // runs on the early return, so Word is quit after a failure too.
-                object missObj = WdSaveOptions.wdDoNotSaveChanges;
-                object missObj1 = WdOriginalFormat.wdWordDocument;
+                object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                object originalFormat = WdOriginalFormat.wdWordDocument;
                 object falseObj = false;
 
                 if (doc != null)
-                    ((_Document)doc).Close(ref missObj, ref missObj1, ref falseObj);
-                word.Quit(ref missObj, ref missObj1, ref falseObj);
+                    ((_Document)doc).Close(ref saveChanges, ref originalFormat, ref falseObj);
+                word.Quit(ref saveChanges, ref originalFormat, ref falseObj);
             }
 
             GC.Collect();
@@ -141,27 +141,26 @@ namespace albeVel
         /// <param name="procsKeep">不关闭的进程</param>
         protected static void KillProcess(string processName, Process[] procsKeep)
         {
-            System.Diagnostics.Process myproc = new System.Diagnostics.Process();
             //得到所有打开的进程 
             try
             {
                 Process[] arrayProcess = Process.GetProcessesByName(processName);
-                foreach (Process Process in arrayProcess)
+                foreach (Process proc in arrayProcess)
                 {
-                    if (Array.Exists(procsKeep, p => p.Id == Process.Id))
+                    if (Array.Exists(procsKeep, p => p.Id == proc.Id))
                         continue;
                     // CloseMainWindow only asks the process to close. Processes that have no main
                     // window, or that refuse, are killed.
-                    if (Process.CloseMainWindow() == false)
+                    if (proc.CloseMainWindow() == false)
                     {
-                        Process.Kill();
+                        proc.Kill();
                     }
                 }
             }
-            catch (System.Exception generatedExceptionName)
+            catch (System.Exception ex)
             {
                 //若有错误则抛出，由整个过程后面捕获处理。
-                throw new System.Exception("", generatedExceptionName);
+                throw new System.Exception("", ex);
             }
         }
 

@@ -25,10 +25,8 @@ namespace albeVel.AccountDetail
             Excel.Worksheet sheet;
             Excel.Range range;
 
-            string path = "";
-            string templatePath = "";
-            path = strPath;
-            templatePath = galveLixSetting.strExcelTemplate;
+            string path = strPath;
+            string templatePath = galveLixSetting.strExcelTemplate;
 
             excel.Visible = false;
             excel.DisplayAlerts = false;
@@ -114,7 +112,6 @@ namespace albeVel.AccountDetail
         //结束进程的方法，procsKeep 中的进程不动
         private void KillProcess(string processName, System.Diagnostics.Process[] procsKeep)
         {
-            System.Diagnostics.Process myproc = new System.Diagnostics.Process();
             try
             {
                 System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName(processName);
