@@ -41,16 +41,10 @@ namespace albeVel.WSInvok
             FaxService.FaxService WSFax = new FaxService.FaxService();
             OperateResult opResult = new OperateResult();
             WSFax.Credentials = new NetworkCredential(WSSetting.strWSUser,WSSetting.strWSPassword);
-            int myCode = 10;
-            // A user name containing "-" is sent with code 20 instead of 10.
-            if (WSSetting.strUser.Contains("-"))
-            {
-                myCode = 20;
-            }
             try
             {
                 // Result codes other than 1 or 2 leave both fields unchanged.
-                opResult = WSFax.cInformation(WSSetting.strWSAgent, WSSetting.strUser, myCode, actionCode);
+                opResult = WSFax.cInformation(WSSetting.strWSAgent, WSSetting.strUser, WSSetting.intCode, actionCode);
                 if (opResult.resultCode == 1)
                 {
                     strAdInfo = opResult.Info;
