@@ -674,7 +674,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            
+
             //分割字符串
             string[] res = strConn.Split('#');
 
@@ -861,7 +861,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            
+
             //分割字符串
             string[] res = strConn.Split('#');
 
@@ -1023,7 +1023,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            
+
             //分割字符串
             string[] res = strConn.Split('#');
             DataTable dt = new DataTable();
@@ -1196,7 +1196,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            
+
             //分割字符串
             string[] res = strConn.Split('#');
 
@@ -1365,7 +1365,7 @@ namespace albeVel.AccountDetail
                 strConn = strConn + strTemp + "#";
             }
 
-            
+
             //分割字符串
             string[] res = strConn.Split('#');
 
@@ -1446,7 +1446,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }
-            
+
             string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
@@ -1614,7 +1614,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-                        string[] res = strConn.Split('#');
+            string[] res = strConn.Split('#');
 
             DataTable dt = new DataTable();
             DataColumn dc = new DataColumn();
@@ -1806,7 +1806,7 @@ namespace albeVel.AccountDetail
                 strConn1 = strConn1 + strTemp1 + "#";
             }
 
-            
+
             //分割字符串
             string[] res1 = strConn1.Split('#');
 
@@ -1928,7 +1928,7 @@ namespace albeVel.AccountDetail
                 strTemp = xmlElem.InnerText;
                 strConn = strConn + strTemp + "#";
             }   // 一次结果封装
-            
+
             //分割字符串
             string[] res = strConn.Split('#');
             if (res[1] != "0没有查询结果" && res[1] != "0传真号码错误")
